@@ -1,0 +1,20 @@
+using Android.Graphics;
+
+namespace Binary.InHotel.UI.Droid.Clases.Diseño.Tema.MenuLateral
+{
+    /// <summary>
+    /// Colours for the item rows of the side menu, fixed for every theme.
+    /// </summary>
+    public static class Items
+    {
+        public static Color BackColor()
+        {
+            return new Color(255, 255, 255);
+        }
+
+        public static Color SelectedBackColor()
+        {
+            return new Color(241, 241, 241);
+        }
+    }
+}
