@@ -2,12 +2,13 @@ using Microsoft.WindowsAzure.MobileServices;
 using Binary.InHotel.Core.Database;
 using Binary.InHotel.Core.Entidades;
 using Binary.InHotel.Core.Entidades.Localized;
-using Binary.InHotel.Core.Entidades.Sincronizacion;
 using Binary.InHotel.Core.Services;
 using Microsoft.WindowsAzure.MobileServices.Sync;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Hotel = Binary.InHotel.Core.Entidades.Localized.Hotel;
+using Recurso = Binary.InHotel.Core.Entidades.Localized.Recurso;
 
 namespace Binary.InHotel.Core.Azure
 {
@@ -84,6 +85,20 @@ namespace Binary.InHotel.Core.Azure
             var hastaFecha = new DateTime(dia.Year, dia.Month, dia.Day, 23, 59, 59);
             return TraerEventos(desdeFecha, hastaFecha, cantidadTraer);
         }
+
+        public IEnumerable<Evento> TraerEventos(DateTime desdeFecha, DateTime hastaFecha, int cantidadTraer = 0)
+        {
+            string codigoIdioma = TraerCodigoIdioma();
+
+            IMobileServiceTableQuery<HotelEvento> query = _mobileService.Eventos
+                .Where(e => e.FechaHora >= desdeFecha)
+                .Where(e => e.FechaHora <= hastaFecha)
+                .OrderBy(e => e.FechaHora);
+
+            if (cantidadTraer > 0)
+                query = query.Take(cantidadTraer);
+            return query.ToEnumerable().Select(r => new Evento(r, _mobileService.EventoLocalizations.Where(e => e.IdiomaId == codigoIdioma).Where(e => e.HotelEventoId == r.Id).FirstOrDefault())).ToList();
+        }
         #endregion
 
         #region Ficha
@@ -98,6 +113,15 @@ namespace Binary.InHotel.Core.Azure
             var hotelFichaLocalization = _mobileService.FichaLocalizations.Where(e => e.IdiomaId == codigoIdioma).Where(e => e.HotelFichaId == identificador).FirstOrDefault();
 
             return new Ficha(hotelFicha, hotelFichaLocalization);
+        }
+
+        public IEnumerable<Ficha> TraerFichas()
+        {
+            string codigoIdioma = TraerCodigoIdioma();
+
+            var localizaciones = _mobileService.FichaLocalizations.Where(e => e.IdiomaId == codigoIdioma).ToEnumerable();
+            return _mobileService.Fichas.OrderBy(e => e.Orden).ToEnumerable()
+                .Select(r => new Ficha(r, localizaciones.FirstOrDefault(l => l.HotelFichaId == r.Id))).ToList();
         }
         #endregion
 
@@ -174,6 +198,11 @@ namespace Binary.InHotel.Core.Azure
                 return query.Take(cantidadTraer).ToEnumerable();
             return query.ToEnumerable();
         }
+
+        public IEnumerable<Idioma> TraerIdiomasDisponiblesHotel()
+        {
+            return _mobileService.Idiomas.OrderBy(e => e.Orden).ToEnumerable();
+        }
         #endregion
 
         #region Seccion
@@ -187,6 +216,16 @@ namespace Binary.InHotel.Core.Azure
             var l = _mobileService.SeccionLocalizations.Where(e => e.IdiomaId == codigoIdioma).Where(e => e.HotelSeccionId == idSeccion).FirstOrDefault();
 
             return new Seccion(r, l);
+        }
+
+        public IEnumerable<Seccion> TraerSecciones()
+        {
+            string codigoIdioma = TraerCodigoIdioma();
+            string hotelId = ServiceLocator.GetServiceLocator().ConfigurationService.IdentificadorHotel;
+
+            var localizaciones = _mobileService.SeccionLocalizations.Where(e => e.IdiomaId == codigoIdioma).ToEnumerable();
+            return _mobileService.Secciones.Where(e => e.HotelId == hotelId && e.Activo).OrderBy(e => e.Orden).ToEnumerable()
+                .Select(r => new Seccion(r, localizaciones.FirstOrDefault(l => l.HotelSeccionId == r.Id))).ToList();
         }
         #endregion
 

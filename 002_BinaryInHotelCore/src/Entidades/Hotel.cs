@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Binary.InHotel.Core.Annotations;
 using Binary.InHotel.Core.Database;
 using Binary.InHotel.Core.Services;
 using Newtonsoft.Json;
