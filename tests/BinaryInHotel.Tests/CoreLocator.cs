@@ -34,7 +34,13 @@ namespace BinaryInHotel.Tests
             {
                 base.BootStrap();
                 Register<IFileSystemService>(() => new CarpetaFileSystem());
+                Register<IImageDownloadService>(() => new HttpImageDownload());
             }
+        }
+
+        private class HttpImageDownload : IImageDownloadService
+        {
+            public byte[] DownloadImage(Uri imageUri) => new System.Net.Http.HttpClient().GetByteArrayAsync(imageUri).Result;
         }
 
         private class CarpetaFileSystem : IFileSystemService

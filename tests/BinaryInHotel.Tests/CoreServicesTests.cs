@@ -6,6 +6,7 @@ using Xunit;
 
 namespace BinaryInHotel.Tests
 {
+    [Collection("CoreLocator")]
     public class CoreServicesTests
     {
         [Fact]

@@ -54,7 +54,9 @@ namespace Binary.InHotel.Core.Entidades
         Turquesa = 1,
         Azul = 2,
         Rojo = 3,
-        Verde = 4
+        Verde = 4,
+        Principal = 5,
+        Naranja = 6
     }
 
     /// <summary>
@@ -72,7 +74,12 @@ namespace Binary.InHotel.Core.Entidades
         Actividades = 7,
         Zonas = 8,
         Experiencias = 9,
-        Contacto = 10
+        Contacto = 10,
+        // Names the app uses for the values above, and the social links entry.
+        Home = Inicio,
+        Informacion = Hotel,
+        Zona = Zonas,
+        Social = 11
     }
 
 }

@@ -69,7 +69,7 @@ namespace Binary.InHotel.Core.Services
         public IMobileServiceSyncTable<Recurso> Recursos { get; private set; }
         public IMobileServiceSyncTable<RecursoLocalization> RecursoLocalizations { get; private set; }
 
-        public string _applicationURL = @"https://appbackend.example";
+        public string _applicationURL = Environment.GetEnvironmentVariable("BINARYINHOTEL_BACKEND_URL") ?? @"https://appbackend.example";
 
         private SynchronizationService()
         {

@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Binary.InHotel.Core.Services;
+using Microsoft.AspNetCore.Builder;
+using Xunit;
+
+namespace BinaryInHotel.Tests
+{
+    /// <summary>
+    /// The backend stand-in on a free port; SynchronizationService reads its URL once per process.
+    /// </summary>
+    public class BackendFixture : IDisposable
+    {
+        public WebApplication App { get; } = HotelBackend.BackendServer.Start(0);
+
+        public BackendFixture()
+        {
+            Environment.SetEnvironmentVariable("BINARYINHOTEL_BACKEND_URL", App.Urls.First());
+        }
+
+        public void Dispose() => App.StopAsync().Wait();
+    }
+
+    [Collection("CoreLocator")]
+    public class SynchronizationTests : IClassFixture<BackendFixture>
+    {
+        private const string IdHotel = "YOUR_HOTEL_ID";
+
+        public SynchronizationTests(BackendFixture backend) { }
+
+        [Fact]
+        public async Task SynchronizeAsync_FillsTheStoreAndImages_AndQueriesAnswerInTheSelectedLanguage()
+        {
+            var configuracion = CoreLocator.Get().ConfigurationService;
+            configuracion.IdentificadorHotel = IdHotel;
+            configuracion.IdiomaSeleccionado = "de-DE";
+            var antes = DateTime.Now.AddSeconds(-1);
+
+            var servicio = await SynchronizationService.GetSynchronizationServiceAsync();
+            await servicio.SynchronizeAsync();
+
+            Assert.True(configuracion.HoraUltimaSincronizacion > antes);
+            Assert.True(File.Exists(Path.Combine(configuracion.ImagesPath, "inicio1.png")));
+            Assert.Equal("Hotel Plaza Sol", servicio.Queries.TraerHotel().Nombre);
+
+            var secciones = servicio.Queries.TraerSecciones().ToList();
+            Assert.Equal("Zimmer", secciones[0].Nombre);
+            Assert.Contains(secciones[0].Fichas, f => f.Id == "fic-doble");
+
+            var eventos = servicio.Queries.TraerEventos(new DateTime(2030, 6, 14)).ToList();
+            Assert.Equal(new[] { "eve-5", "eve-6" }, eventos.Select(e => e.Id));
+            Assert.All(eventos, e => Assert.Equal("de-DE", e.IdiomaId));
+        }
+
+        [Fact]
+        public async Task SynchronizeAsync_FailsForAnUnknownOrMissingHotel_AndKeepsTheLastSyncTime()
+        {
+            var configuracion = CoreLocator.Get().ConfigurationService;
+            var servicio = await SynchronizationService.GetSynchronizationServiceAsync();
+            var hora = configuracion.HoraUltimaSincronizacion;
+            try
+            {
+                configuracion.IdentificadorHotel = "otro-hotel";
+                var error = await Assert.ThrowsAnyAsync<InvalidOperationException>(() => servicio.SynchronizeAsync());
+                Assert.Contains("404", error.Message);
+
+                configuracion.IdentificadorHotel = null;
+                await Assert.ThrowsAsync<InvalidOperationException>(() => servicio.SynchronizeAsync());
+                Assert.Equal(hora, configuracion.HoraUltimaSincronizacion);
+            }
+            finally
+            {
+                configuracion.IdentificadorHotel = IdHotel;
+            }
+        }
+    }
+}
