@@ -61,7 +61,7 @@ namespace Binary.InHotel.UI.Droid
 
                 StartActivity(typeof(Activities.MainActivity));
 
-                OverridePendingTransition(Resource.Animation.FadeIn, Resource.Animation.FadeOut);
+                OverridePendingTransition(Android.Resource.Animation.FadeIn, Android.Resource.Animation.FadeOut);
             }
             catch (System.Exception ex)
             {

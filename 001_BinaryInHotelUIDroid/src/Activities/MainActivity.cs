@@ -13,12 +13,8 @@ using Android.Support.V4.Widget;
 using Android.Support.V4.View;
 using Android.OS;
 using Android.Graphics;
-using Org.Apache.Http;
-using Org.Apache.Http.Client;
 using System.Net.Http;
 using Binary.InHotel.UI.Droid.Clases.OpenWeather;
-using AndroidHUD;
-using SQLite.Net;
 using Android.Content.PM;
 using Android.Content.Res;
 using Microsoft.WindowsAzure.MobileServices.Sync;
@@ -622,7 +618,7 @@ namespace Binary.InHotel.UI.Droid.Activities
                 case Clases.Tipos.Secciones.HomeInicio:
                     SupportFragmentManager
                         .BeginTransaction()
-                        .Replace(Resource.Id.fragment_container, fragment, tagFragment)
+                        .Replace(Resource.Id.content_frame, fragment, tagFragment)
                          .Commit();
                     return;
                 case Clases.Tipos.Secciones.Home:
@@ -636,7 +632,7 @@ namespace Binary.InHotel.UI.Droid.Activities
                        SupportFragmentManager
                             .BeginTransaction()
                             .SetCustomAnimations(Android.Resource.Animation.FadeIn, Android.Resource.Animation.FadeOut)
-                            .Replace(Resource.Id.fragment_container, fragment, tagFragment)
+                            .Replace(Resource.Id.content_frame, fragment, tagFragment)
                               .AddToBackStack(null)
                               .Commit();
                     }
@@ -652,7 +648,7 @@ namespace Binary.InHotel.UI.Droid.Activities
                     SupportFragmentManager
                         .BeginTransaction()
                         .SetCustomAnimations(Resource.Animation.right_in, Android.Resource.Animation.FadeOut)
-                        .Replace(Resource.Id.fragment_container, fragment, tagFragment)
+                        .Replace(Resource.Id.content_frame, fragment, tagFragment)
                         .AddToBackStack(null)
                         .Commit();
                     break;
@@ -663,7 +659,7 @@ namespace Binary.InHotel.UI.Droid.Activities
                     SupportFragmentManager
                         .BeginTransaction()
                         .SetCustomAnimations(Android.Resource.Animation.FadeIn, Android.Resource.Animation.FadeOut)
-                        .Replace(Resource.Id.fragment_container, fragment, tagFragment)
+                        .Replace(Resource.Id.content_frame, fragment, tagFragment)
                         .AddToBackStack(null)
                         .Commit();
                     break;
@@ -671,7 +667,7 @@ namespace Binary.InHotel.UI.Droid.Activities
                     SupportFragmentManager
                         .BeginTransaction()
                         .SetCustomAnimations(Resource.Animation.right_in, Android.Resource.Animation.FadeOut)
-                        .Replace(Resource.Id.fragment_container, fragment, tagFragment)
+                        .Replace(Resource.Id.content_frame, fragment, tagFragment)
                         .AddToBackStack(null)
                         .Commit();
                     break;

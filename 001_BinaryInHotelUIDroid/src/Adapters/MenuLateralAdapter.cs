@@ -168,9 +168,9 @@ namespace Binary.InHotel.UI.Droid.Adapters
                 // The indicator stays hidden unless the section has at least one Ficha.
                 this.imgGrupoIndicador.Visibility = ViewStates.Invisible;
 
-                // Background and text style change with the expanded state only in the light
-                // (Claro) design.
-                if (diseño == SeccionesDiseño.Claro)
+                // Background and text style change with the expanded state only in the side menu's
+                // light design.
+                if (diseño == SeccionesDiseño.MenuLateral)
                 {
                     Android.Graphics.Color colorElementoGrupo;
                     if (isExpanded)

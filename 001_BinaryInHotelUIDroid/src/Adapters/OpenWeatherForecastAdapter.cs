@@ -7,6 +7,7 @@ using Binary.InHotel.UI.Droid.Clases.Configuracion;
 using System;
 using Binary.InHotel.UI.Droid.Clases;
 using Binary.InHotel.UI.Droid.Clases.Sistema;
+using Idioma = Binary.InHotel.UI.Droid.Clases.Idioma;
 
 namespace Binary.InHotel.UI.Droid.Adapters
 {

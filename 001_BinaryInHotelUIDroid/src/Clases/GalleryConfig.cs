@@ -12,7 +12,6 @@ using Android.Views.Animations;
 using System;
 using Java.Util;
 
-using Binary.InHotel.UI.Droid.Fragment;
 using Binary.InHotel.Core.Entidades;
 using System.Linq;
 using Binary.InHotel.Core.Azure;
@@ -21,7 +20,6 @@ using Binary.InHotel.Core.Entidades.Localized;
 
 using Binary.InHotel.Core.Services;
 using Android.Content.Res;
-using Binary.InHotel.UI.Droid.Clases.Datos.DataBase;
 using Binary.InHotel.UI.Droid.Clases.Datos;
 using System.IO;
 using Android.Util;

@@ -15,7 +15,6 @@ using Binary.InHotel.Core.Entidades.Localized;
 using Binary.InHotel.Core.Services;
 using Binary.InHotel.Core.Azure;
 
-using Binary.InHotel.UI.Droid.Clases.Datos.DataBase;
 using Binary.InHotel.UI.Droid.Clases.Configuracion;
 
 using Android.Content.Res;

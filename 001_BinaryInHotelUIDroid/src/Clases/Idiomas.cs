@@ -13,7 +13,6 @@ using Binary.InHotel.Core.Entidades;
 using Binary.InHotel.Core.Entidades.Localized;
 using Binary.InHotel.Core.Services;
 
-using Binary.InHotel.UI.Droid.Clases.Datos.DataBase;
 using Android.Content.Res;
 using System.Collections.Generic;
 using System.Linq;

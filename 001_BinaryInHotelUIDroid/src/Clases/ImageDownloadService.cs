@@ -2,7 +2,6 @@ using Android;
 using Android.Content;
 using Android.OS;
 
-using Binary.InHotel.UI.Droid.Fragment;
 using Binary.InHotel.Core.Services;
 using System;
 using System.Net;

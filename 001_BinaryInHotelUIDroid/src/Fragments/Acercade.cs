@@ -6,7 +6,7 @@ using Android.Views;
 using Android.Graphics;
 using System;
 using Android.Content;
-using Binary.InHotel.UI.Droid.Clases.Datos.DataBase;
+using static Binary.InHotel.UI.Droid.Clases.Datos.DataBase;
 using Android.Support.V4.App;
 using Binary.InHotel.UI.Droid.Clases;
 using Binary.InHotel.UI.Droid.Clases.Sistema;
@@ -123,7 +123,7 @@ namespace Binary.InHotel.UI.Droid.Fragments
                 Youtube = new Social(RedesSociales.Web, url);
 
                 var ft = FragmentManager.BeginTransaction();
-                ft.Replace(Resource.Id.fragmentContainer, Youtube);
+                ft.Replace(Resource.Id.content_frame, Youtube);
                 ft.SetCustomAnimations(Resource.Animation.abc_slide_in_bottom, Android.Resource.Animation.FadeOut);
                 ft.AddToBackStack(null);
                 ft.Commit();

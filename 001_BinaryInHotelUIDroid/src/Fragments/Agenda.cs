@@ -140,9 +140,9 @@ namespace Binary.InHotel.UI.Droid.Fragments
 			txtAgendaNoHayEventos = view.FindViewById<TextView>(Resource.Id.txtAgendaNoHayEventos);
 			txtAgendaNoHayEventos.Visibility = ViewStates.Gone;
 
-			// When the agenda is opened from a message with an event index, it jumps to that
+			// When the agenda is opened from Home's next event with an event index, it jumps to that
 			// event's day and expands that event. Otherwise it shows the week of fechaSelecciona.
-			if (inicioOrigen == Clases.Tipos.IncioOrigen.Mensaje && eventoPos >= 0)
+			if (inicioOrigen == Clases.Tipos.IncioOrigen.Home && eventoPos >= 0)
 			{
 				IniciarEnDiaEvento();
 			}

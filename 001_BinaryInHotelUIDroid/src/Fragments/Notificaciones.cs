@@ -63,7 +63,7 @@ namespace Binary.InHotel.UI.Droid.Fragments
             var view = inflater.Inflate(Resource.Layout.tab_Notificaciones, null);
             context = (Activity)view.Context;
             linLayNotificacionesCabecera = view.FindViewById<LinearLayout>(Resource.Id.Notificaciones_linLayCabecera);
-            linLayNotificacionesCabecera.SetBackgroundColor(Tema.Notificaciones.Elementos.BackColor());
+            linLayNotificacionesCabecera.SetBackgroundColor(Clases.Diseño.Tema.Notificaciones.Elementos.BackColor());
             txtNotificacionesNoHay = view.FindViewById<TextView>(Resource.Id.Notificaciones_txtInformacionNoHay);
             lisViewNotificaciones = view.FindViewById<ListView>(Resource.Id.Notificaciones_lsitview);
             lisViewNotificaciones.ChoiceMode = ChoiceMode.Single;

@@ -18,6 +18,7 @@ using System.Linq;
 using System.Collections.Generic;
 using Android.Views.Animations;
 using Android.Graphics;
+using FichaSubelemento = Binary.InHotel.Core.Entidades.Localized.FichaSubelemento;
 
 namespace Binary.InHotel.UI.Droid.Fragments
 {

@@ -1,4 +1,3 @@
-using Binary.InHotel.Core.Helpers;
 using Binary.InHotel.Core.Services;
 using Binary.InHotel.UI.Droid.Clases.OpenWeather;
 using System;

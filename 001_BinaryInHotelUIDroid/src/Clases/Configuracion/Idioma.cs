@@ -2,7 +2,6 @@ using System;
 
 using Binary.InHotel.Core;
 using System.Globalization;
-using Binary.InHotel.Core.Helpers;
 using Binary.InHotel.Core.Services;
 
 namespace Binary.InHotel.UI.Droid.Clases.Configuracion 
@@ -23,7 +22,7 @@ namespace Binary.InHotel.UI.Droid.Clases.Configuracion
 
         public static string IdiomaSeleccionado()
         {
-            string idiomaDispositivo = AppHelpers.Idiomas.IdiomaDispositivo();
+            string idiomaDispositivo = Clases.Idiomas.IdiomaDispositivo();
             string idioma = string.Empty;
             idioma = ServiceLocatorHelper.TraerServiceLocator().ConfigurationService.IdiomaSeleccionado;
             // A blank or whitespace-only stored choice falls back to the device language, so

@@ -8,9 +8,6 @@ using Binary.InHotel.Core.Entidades.Localized;
 using Binary.InHotel.Core.Services;
 using Binary.InHotel.UI.Droid.Clases.Sistema;
 using Binary.InHotel.UI.Droid.Clases.Tipos;
-using Hotel.Android;
-using Hotel.Android.Clases.Ajustes;
-using Hotel.Android.Clases.Datos;
 using Java.Net;
 using Microsoft.WindowsAzure.MobileServices;
 using Microsoft.WindowsAzure.MobileServices.Sync;
@@ -81,9 +78,9 @@ namespace Binary.InHotel.UI.Droid.Clases.Datos
             }
 
             /// <summary>
-            /// idHotel is ignored, and the phone comes from the single current hotel.
+            /// The phone comes from the single current hotel.
             /// </summary>
-            public static string HotelTelefono(int idHotel)
+            public static string HotelTelefono()
             {
                 var telefono = "";
 
@@ -102,7 +99,7 @@ namespace Binary.InHotel.UI.Droid.Clases.Datos
                 var _hotel = InformacionHotel();
 
                 if (_hotel != null)
-                    loc = _hotel.Localizacion ?? string.Empty;
+                    loc = _hotel.LocalizacionClima ?? string.Empty;
 
                 return loc;
             }
@@ -179,32 +176,32 @@ namespace Binary.InHotel.UI.Droid.Clases.Datos
             }
 
             /// <summary>
-            /// The flags are indexed by the RedSocial values, so those values must fall in 0 to 3.
+            /// The flags are indexed by the RedesSociales values, so those values must fall in 0 to 3.
             /// </summary>
             public static bool[] RedesSocialesDisponibles()
             {
                 bool[] redes = new bool[4];
 
-                redes[(int)RedSocial.Web] = false;
-                redes[(int)RedSocial.Twitter] = false;
-                redes[(int)RedSocial.Facebook] = false;
-                redes[(int)RedSocial.TripAdvisor] = false;
+                redes[(int)RedesSociales.Web] = false;
+                redes[(int)RedesSociales.Twitter] = false;
+                redes[(int)RedesSociales.Facebook] = false;
+                redes[(int)RedesSociales.TripAdvisor] = false;
 
                 // Unlike the other accessors, there is no null check here, so this throws when
                 // there is no hotel.
                 var _hotel = InformacionHotel();
 
                 if (_hotel.UrlWeb != null && _hotel.UrlWeb.Trim().Length > 0)
-                    redes[(int)RedSocial.Web] = true;
+                    redes[(int)RedesSociales.Web] = true;
 
                 if (_hotel.UrlTwitter != null && _hotel.UrlTwitter.Trim().Length > 0)
-                    redes[(int)RedSocial.Twitter] = true;
+                    redes[(int)RedesSociales.Twitter] = true;
 
                 if (_hotel.UrlFacebook != null && _hotel.UrlFacebook.Trim().Length > 0)
-                    redes[(int)RedSocial.Facebook] = true;
+                    redes[(int)RedesSociales.Facebook] = true;
 
                 if (_hotel.UrlTripAdvisor != null && _hotel.UrlTripAdvisor.Trim().Length > 0)
-                    redes[(int)RedSocial.TripAdvisor] = true;
+                    redes[(int)RedesSociales.TripAdvisor] = true;
 
                 return redes;
             }

@@ -1,5 +1,4 @@
 using Android.Content.Res;
-using Binary.InHotel.UI.Droid.Clases.Datos.DataBase;
 
 namespace Binary.InHotel.UI.Droid.Clases.Sistema
 {

@@ -1,7 +1,6 @@
 using Android.Content;
 using Android.Content.PM;
 using Binary.InHotel.UI.Droid.Clases.Configuracion;
-using Binary.InHotel.UI.Droid.Clases.Datos.DataBase;
 using System;
 
 namespace Binary.InHotel.UI.Droid.Clases.Sistema

@@ -2,7 +2,7 @@ using Android.App;
 using Android.Content;
 using Android.Util;
 using Android.Widget;
-using Binary.InHotel.UI.Droid.Clases.Datos.DataBase;
+using static Binary.InHotel.UI.Droid.Clases.Datos.DataBase;
 using Gcm.Client;
 using System;
 
