@@ -1,0 +1,112 @@
+// Stand-in for Mono.Android (the main thread's Looper): one UI thread with a SynchronizationContext, counting
+// queued work, running async-void handlers and tracked background work, so that the host can wait until idle.
+using System;
+using System.Collections.Concurrent;
+using System.Threading;
+
+namespace Android.OS
+{
+    internal sealed class Looper : SynchronizationContext
+    {
+        internal static readonly Looper Main = new Looper();
+
+        readonly BlockingCollection<(SendOrPostCallback, object)> cola = new BlockingCollection<(SendOrPostCallback, object)>();
+        readonly Thread hilo;
+        int pendientes;
+        long ultimoCambio = Environment.TickCount64;
+
+        Looper()
+        {
+            hilo = new Thread(Bucle) { IsBackground = true, Name = "main" };
+            hilo.Start();
+        }
+
+        internal bool IsCurrent => Thread.CurrentThread == hilo;
+
+        void Bucle()
+        {
+            SetSynchronizationContext(this);
+            foreach (var (d, state) in cola.GetConsumingEnumerable())
+            {
+                try { d(state); }
+                catch (System.Exception ex) { Android.Host.Device.Crash(ex); }
+                finally { Cambio(-1); }
+            }
+        }
+
+        internal void Cambio(int delta)
+        {
+            Interlocked.Add(ref pendientes, delta);
+            Interlocked.Exchange(ref ultimoCambio, Environment.TickCount64);
+        }
+
+        public override void Post(SendOrPostCallback d, object state)
+        {
+            Cambio(1);
+            cola.Add((d, state));
+        }
+
+        internal void Post(Action action) => Post(_ => action(), null);
+
+        public override void Send(SendOrPostCallback d, object state)
+        {
+            if (IsCurrent) { d(state); return; }
+            System.Exception error = null;
+            using (var hecho = new ManualResetEventSlim())
+            {
+                Post(_ => { try { d(state); } catch (System.Exception ex) { error = ex; } finally { hecho.Set(); } }, null);
+                hecho.Wait();
+            }
+            if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        internal T Send<T>(Func<T> f)
+        {
+            T r = default(T);
+            Send(_ => r = f(), null);
+            return r;
+        }
+
+        public override void OperationStarted() => Cambio(1);
+        public override void OperationCompleted() => Cambio(-1);
+        public override SynchronizationContext CreateCopy() => this;
+
+        // Runs work off the UI thread (a service's worker thread) while the host still counts it and its awaits.
+        internal void RunInBackground(Action action) => Trabajo.Instancia.Post(_ => action(), null);
+
+        // Idle: nothing queued, running or awaited, and nothing changed for a short quiet time (which lets
+        // untracked Task.Run work post back with RunOnUiThread).
+        internal bool WaitIdle(int timeoutMs)
+        {
+            long limite = Environment.TickCount64 + timeoutMs;
+            while (Environment.TickCount64 < limite)
+            {
+                if (Volatile.Read(ref pendientes) == 0 && Environment.TickCount64 - Interlocked.Read(ref ultimoCambio) >= 200)
+                    return true;
+                Thread.Sleep(10);
+            }
+            return false;
+        }
+
+        sealed class Trabajo : SynchronizationContext
+        {
+            internal static readonly Trabajo Instancia = new Trabajo();
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                Main.Cambio(1);
+                ThreadPool.QueueUserWorkItem(_ =>
+                {
+                    SetSynchronizationContext(this);
+                    try { d(state); }
+                    catch (System.Exception ex) { Android.Util.Log.Error("AndroidRuntime", "FATAL EXCEPTION in worker: " + ex); }
+                    finally { SetSynchronizationContext(null); Main.Cambio(-1); }
+                });
+            }
+
+            public override void OperationStarted() => Main.Cambio(1);
+            public override void OperationCompleted() => Main.Cambio(-1);
+            public override SynchronizationContext CreateCopy() => this;
+        }
+    }
+}
