@@ -1,19 +1,18 @@
 using System;
 using System.IO;
-using Binary.InHotel.Core.IoC;
 using Binary.InHotel.Core.Services;
+using Binary.InHotel.UI.Droid.Clases;
 
 namespace BinaryInHotel.Tests
 {
     /// <summary>
     /// The one service locator of the test process (ServiceLocator.Initialize runs once per
-    /// process): the core's container with the platform's file system pointed at a fresh folder.
+    /// process), built as the app builds it, with a fresh folder as the app's personal folder
+    /// (the current folder, since Environment.SpecialFolder.Personal is empty here).
     /// </summary>
     public static class CoreLocator
     {
         private static readonly object bloqueo = new object();
-
-        public static string Carpeta { get; } = Path.Combine(Path.GetTempPath(), "inhotel-tests-" + Guid.NewGuid().ToString("N"));
 
         public static ServiceLocator Get()
         {
@@ -21,38 +20,13 @@ namespace BinaryInHotel.Tests
             {
                 if (ServiceLocator.GetServiceLocator() == null)
                 {
-                    Directory.CreateDirectory(Carpeta);
-                    ServiceLocator.Initialize(new TestContainer());
+                    string carpeta = Path.Combine(Path.GetTempPath(), "inhotel-tests-" + Guid.NewGuid().ToString("N"));
+                    Directory.CreateDirectory(carpeta);
+                    Directory.SetCurrentDirectory(carpeta);
+                    ServiceLocatorHelper.Initialize();
                 }
                 return ServiceLocator.GetServiceLocator();
             }
-        }
-
-        private class TestContainer : Container
-        {
-            protected override void BootStrap()
-            {
-                base.BootStrap();
-                Register<IFileSystemService>(() => new CarpetaFileSystem());
-                Register<IImageDownloadService>(() => new HttpImageDownload());
-            }
-        }
-
-        private class HttpImageDownload : IImageDownloadService
-        {
-            public byte[] DownloadImage(Uri imageUri) => new System.Net.Http.HttpClient().GetByteArrayAsync(imageUri).Result;
-        }
-
-        private class CarpetaFileSystem : IFileSystemService
-        {
-            public bool FileExists(string filePath) => File.Exists(filePath);
-            public bool DirectoryExists(string path) => Directory.Exists(path);
-            public void CreateDirectory(string path) => Directory.CreateDirectory(path);
-            public string GetCurrentDirectory() => Carpeta;
-            public string CombinePath(string path1, string path2) => Path.Combine(path1, path2);
-            public StreamReader GetStreamReader(string path) => new StreamReader(path);
-            public StreamWriter GetStreamWriter(string path) => new StreamWriter(path);
-            public void WriteFile(byte[] bytes, string path) => File.WriteAllBytes(path, bytes);
         }
     }
 }

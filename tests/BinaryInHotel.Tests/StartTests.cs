@@ -1,0 +1,33 @@
+using System.IO;
+using Xunit;
+
+namespace BinaryInHotel.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void FirstStart_SynchronisesAndShowsHome_AndTheNextStartGoesStraightToMainActivity()
+        {
+            string datos = Path.Combine(Path.GetTempPath(), "inhotel-start-" + System.Guid.NewGuid().ToString("N"));
+            string primera = PhoneRun.Run("--data " + datos);
+
+            Assert.Contains("activity: MainActivity", primera);
+            Assert.Contains("#Home_txtNombreHotel \"Hotel Plaza Sol\"", primera);
+            Assert.Contains("tags hotel_YOUR_HOTEL_ID, idioma_es-ES", primera);
+            Assert.True(File.Exists(Path.Combine(datos, "InHotelApp.db")));
+            Assert.Contains("<IdiomaSeleccionado>es-ES</IdiomaSeleccionado>", File.ReadAllText(Path.Combine(datos, "configuration.xml")));
+
+            string segunda = PhoneRun.Run("--data " + datos + " --port 1", "screen");
+            Assert.Contains("#Home_txtNombreHotel \"Hotel Plaza Sol\"", segunda.After("screen"));
+        }
+
+        [Fact]
+        public void FirstStart_WithoutNetwork_ShowsTheNoInternetMessage_WhoseButtonClosesTheApp()
+        {
+            string salida = PhoneRun.Run("--offline", "button positive");
+
+            Assert.Contains("Compruebe su conexión a Internet", salida);
+            Assert.Contains("(app closed)", salida.After("button positive"));
+        }
+    }
+}
