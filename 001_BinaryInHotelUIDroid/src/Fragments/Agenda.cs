@@ -440,13 +440,13 @@ namespace Binary.InHotel.UI.Droid.Fragments
 			DateTime ini = inicioSemana.AddDays(6);
 			DateTime dt = fechaSelecciona;
 			TimeSpan diferencia = dt - ini;
-			// A positive dia means the target date falls after that Sunday. The date is moved back
-			// by that many days before the week is drawn.
+			// A positive dia means the target date falls after that Sunday. The week is drawn from
+			// that Sunday moved forward by that many days, which is the target date.
 			int dia = diferencia.Days;
 
 			if (dia > 0)
 			{
-				AgendaMoverSemana(Clases.Tipos.SwipeDirection.IzquierdaDerecha, dt, dia);
+				AgendaMoverSemana(Clases.Tipos.SwipeDirection.DerechaIzquierda, ini, dia);
 			}
 			else
 			{
