@@ -632,6 +632,7 @@ namespace Binary.InHotel.UI.Droid.Fragments
                 {
                     /*Permite la carga de datos*/
                     txtErrorCarga.Visibility = ViewStates.Gone;
+                    webViewControl.Visibility = ViewStates.Visible;
 
                     // JavaScript is enabled for the loaded page.
                     webViewControl.Settings.JavaScriptEnabled = true;
