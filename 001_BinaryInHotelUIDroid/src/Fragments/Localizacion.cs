@@ -94,6 +94,7 @@ namespace Binary.InHotel.UI.Droid.Fragments
             }
 
             txtInforErrorCarga.Visibility = ViewStates.Gone;
+            webView.Visibility = ViewStates.Visible;
 
             MyWebView.Inicializar(webView, prgBar);
 
