@@ -203,6 +203,7 @@ namespace Binary.InHotel.UI.Droid.Fragments
             if (idIdiomaInicial != Idiomas[pos].Id)
             {
                 Clases.Configuracion.Idioma.Guardar(Idiomas[pos].Id);
+                Idioma.HaCambiado();
                 RecargarActivity();
             }
         }
