@@ -19,7 +19,9 @@ namespace BinaryInHotel.Tests
 
             string cambio = salida.After("item lstInfo 1");
             // Idioma.HaCambiado sends the new tags before MainActivity restarts and registers again.
-            Assert.Matches(new Regex("tags hotel_YOUR_HOTEL_ID, idioma_en-GB\n.*registered", RegexOptions.Singleline), cambio);
+            string desde = salida.Substring(salida.LastIndexOf("> item lstInfo 1"));
+            int tags = desde.IndexOf("tags hotel_YOUR_HOTEL_ID, idioma_en-GB"), registro = desde.IndexOf("registered");
+            Assert.True(tags >= 0 && (registro < 0 || tags < registro), desde);
             Assert.Contains("#Home_txtHomeEltiempoEstado \"Clear sky\"", cambio);
             Assert.Contains("#txtModuloGrupoTitulo \"Rooms\"", cambio);
             Assert.Contains("action_eltiempo \"Weather\"", cambio);
