@@ -2,7 +2,9 @@
 // queued work, running async-void handlers and tracked background work, so that the host can wait until idle.
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Threading;
+using System.Threading.Tasks;
 
 namespace Android.OS
 {
@@ -28,8 +30,9 @@ namespace Android.OS
             SetSynchronizationContext(this);
             foreach (var (d, state) in cola.GetConsumingEnumerable())
             {
-                try { d(state); }
-                catch (System.Exception ex) { Android.Host.Device.Crash(ex); }
+                // Run as a task of Planificador, so Task.Factory.StartNew from UI code is counted too.
+                var t = new Task(_ => d(state), Planificador.Instancia);
+                try { t.RunSynchronously(Planificador.Instancia); if (t.IsFaulted) Android.Host.Device.Crash(t.Exception.InnerException); }
                 finally { Cambio(-1); }
             }
         }
@@ -86,6 +89,16 @@ namespace Android.OS
                 Thread.Sleep(10);
             }
             return false;
+        }
+
+        // Runs the UI thread's own callbacks inline, and tasks started from them on the pool, counted.
+        sealed class Planificador : TaskScheduler
+        {
+            internal static readonly Planificador Instancia = new Planificador();
+
+            protected override void QueueTask(Task t) => Trabajo.Instancia.Post(_ => TryExecuteTask(t), null);
+            protected override bool TryExecuteTaskInline(Task t, bool encolada) => t.AsyncState == this && TryExecuteTask(t);
+            protected override IEnumerable<Task> GetScheduledTasks() => null;
         }
 
         sealed class Trabajo : SynchronizationContext

@@ -191,7 +191,8 @@ namespace Android.Support.V4.App
             {
                 op.Quitados = Added.Where(f => f.Id == op.Contenedor && f != op.Fragmento).ToList();
                 foreach (var f in op.Quitados) Quitar(f, guardar);
-                if (!Added.Contains(op.Fragmento)) Poner(op.Fragmento, op.Contenedor, op.Tag);
+                op.YaEstaba = Added.Contains(op.Fragmento);
+                if (!op.YaEstaba) Poner(op.Fragmento, op.Contenedor, op.Tag);
             }
             else Quitar(op.Fragmento, guardar);
         }
@@ -205,7 +206,7 @@ namespace Android.Support.V4.App
             {
                 if (op.Tipo == 'r')
                 {
-                    Quitar(op.Fragmento, false);
+                    if (!op.YaEstaba) Quitar(op.Fragmento, false);
                     foreach (var f in op.Quitados) Poner(f, f.Id, f.Tag);
                 }
                 else Poner(op.Fragmento, op.Fragmento.Id, op.Fragmento.Tag);
@@ -304,6 +305,7 @@ namespace Android.Support.V4.App
             internal Fragment Fragmento;
             internal string Tag;
             internal List<Fragment> Quitados;
+            internal bool YaEstaba;
         }
 
         readonly FragmentManager fm;

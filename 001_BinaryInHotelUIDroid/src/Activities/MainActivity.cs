@@ -165,6 +165,7 @@ namespace Binary.InHotel.UI.Droid.Activities
             if (selGroup >= 0)
             {
                 MenuLateralClick(selGroup, selChild);
+                selGroup = -1;
             }
 
             DateTime ultimaSincro = Clases.Sistema.Sincronizacion.UltimaSincronizacion();
@@ -173,7 +174,7 @@ namespace Binary.InHotel.UI.Droid.Activities
             // by a background sync.
             if (ultimaSincroMenuLateral < ultimaSincro)
             {
-                ConfigurarMenuLateral();
+                CargarMenuLateral();
                 ultimaSincroMenuLateral = ultimaSincro;
             }
             

@@ -20,6 +20,8 @@ namespace Binary.InHotel.Core.Services
     public class SynchronizationService
     {
         private static SynchronizationService uniqueInstance;
+        private static Task inicializacion;
+        private static readonly object bloqueo = new object();
         
         private AzureSyncService _client;
         private bool _initialized = false;
@@ -388,13 +390,17 @@ namespace Binary.InHotel.Core.Services
 
         public static async Task<SynchronizationService> GetSynchronizationServiceAsync()
         {
-            // The single instance is created and initialized on the first call. Later calls return
-            // that same instance.
-            if (uniqueInstance == null)
+            // The single instance is created and initialized on the first call. Later calls, from
+            // any thread, wait for that initialization and return that same instance.
+            lock (bloqueo)
             {
-                uniqueInstance = new SynchronizationService();
-                await uniqueInstance.InitializeServiceAsync().ConfigureAwait(continueOnCapturedContext: false);
+                if (uniqueInstance == null)
+                {
+                    uniqueInstance = new SynchronizationService();
+                    inicializacion = uniqueInstance.InitializeServiceAsync();
+                }
             }
+            await inicializacion.ConfigureAwait(continueOnCapturedContext: false);
 
             return uniqueInstance;
         }
