@@ -118,7 +118,8 @@ namespace Gcm.Client
             registrationId ??= "APA91b" + Guid.NewGuid().ToString("N");
             var registro = new Intent(Constants.INTENT_FROM_GCM_REGISTRATION_CALLBACK);
             registro.PutExtra(Constants.EXTRA_REGISTRATION_ID, registrationId);
-            receptor.OnReceive(context, registro);
+            // The registration comes back as a broadcast: on the UI thread, after the current UI work.
+            Looper.Main.Post(() => receptor.OnReceive(context, registro));
             Device.PushHandler = extras =>
             {
                 var mensaje = new Intent(Constants.INTENT_FROM_GCM_MESSAGE);

@@ -87,13 +87,32 @@ namespace Android.Host
 
         internal static void Notify(int id, Notification n)
         {
-            lock (notificaciones) notificaciones[id] = n;
+            lock (notificaciones) { notificaciones[id] = n; GuardarBandeja(); }
             Nueva("notification #" + id + ": \"" + n.Title + "\" \"" + n.Text + "\"");
         }
 
         internal static void CancelNotification(int id)
         {
-            lock (notificaciones) notificaciones.Remove(id);
+            lock (notificaciones) { notificaciones.Remove(id); GuardarBandeja(); }
+        }
+
+        // Posted notifications outlive the app's process, as in the notification bar: kept in the data folder.
+        const string Bandeja = "phone-notifications.json";
+        sealed record Guardada(int Id, string Title, string Text, bool AutoCancel, string Activity, Dictionary<string, string> Extras);
+
+        static void GuardarBandeja() => File.WriteAllText(Bandeja, System.Text.Json.JsonSerializer.Serialize(notificaciones.Select(n =>
+            new Guardada(n.Key, n.Value.Title, n.Value.Text, n.Value.AutoCancel, n.Value.ContentIntent.Intent.Component.FullName,
+                n.Value.ContentIntent.Intent.Extras?.Items.ToDictionary(e => e.Key, e => (string)e.Value)))));
+
+        static void CargarBandeja(Assembly app)
+        {
+            if (!File.Exists(Bandeja)) return;
+            foreach (var g in System.Text.Json.JsonSerializer.Deserialize<List<Guardada>>(File.ReadAllText(Bandeja)))
+            {
+                var intent = new Intent(AppContext, app.GetType(g.Activity));
+                foreach (var e in g.Extras ?? new Dictionary<string, string>()) intent.PutExtra(e.Key, e.Value);
+                notificaciones[g.Id] = new Notification { Title = g.Title, Text = g.Text, AutoCancel = g.AutoCancel, ContentIntent = new PendingIntent { Intent = intent } };
+            }
         }
 
         static ActivityAttribute Atributo(Type t) => t.GetCustomAttribute<ActivityAttribute>() ?? new ActivityAttribute();
@@ -176,10 +195,17 @@ namespace Android.Host
             Resources.App.Configuration.Locale = Java.Util.Locale.Default;
         }
 
-        // Starts the activity marked MainLauncher, as the launcher does.
-        internal static void Launch(Assembly app)
+        // Starts the activity marked MainLauncher, as the launcher does; or, with a notification index, the app
+        // starts from a tap on that posted notification.
+        internal static void Launch(Assembly app, string notificacion = null)
         {
             AppFiles.App = app;
+            CargarBandeja(app);
+            if (notificacion != null)
+            {
+                TapNotification(int.Parse(notificacion));
+                return;
+            }
             var launcher = app.GetTypes().FirstOrDefault(t => typeof(Activity).IsAssignableFrom(t) && Atributo(t).MainLauncher)
                 ?? throw new InvalidOperationException("No activity with MainLauncher = true in " + app.GetName().Name);
             StartActivity(new Intent(AppContext, launcher) { Action = Intent.ActionMain });
@@ -332,7 +358,7 @@ namespace Android.Host
                 sb.AppendLine("activity: " + t.GetType().Name + (t.NoTitle ? "" : "  title: \"" + t.ActionBar.Title + "\""));
                 var items = t.OptionsMenu?.Items.Where(i => i.IsVisible).ToList();
                 if (items != null && items.Count > 0)
-                    sb.AppendLine("menu: " + string.Join(" | ", items.Select(i => i.IdName + " \"" + i.Title + "\"")));
+                    sb.AppendLine("menu: " + string.Join(" | ", items.Select(i => i.IdName + " \"" + i.Title + "\"" + (i.Icon != 0 ? " @drawable/" + AppFiles.Name("Drawable", i.Icon) : ""))));
                 Escribir(sb, t.ContentView, 1, null);
                 var d = DialogoVisible();
                 if (d != null)

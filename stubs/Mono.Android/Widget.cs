@@ -78,7 +78,15 @@ namespace Android.Widget
             else base.ApplyAttribute(name, value);
         }
 
-        internal override string Describe() => Text.Length > 0 ? "\"" + Text + "\"" : Hint != null ? "hint \"" + Hint + "\"" : null;
+        internal override string Describe()
+        {
+            string s = Text.Length > 0 ? "\"" + Text + "\"" : Hint != null ? "hint \"" + Hint + "\"" : null;
+            // The look the app sets: typeface style, text colour, background drawable.
+            if (Style != TypefaceStyle.Normal) s += " " + Style.ToString().ToLower();
+            if (TextColor != null) s += " color " + TextColor;
+            if (BackgroundResource != 0) s += " background @drawable/" + AppFiles.Name("Drawable", BackgroundResource);
+            return s?.TrimStart();
+        }
     }
 
     public class EditText : TextView
@@ -344,6 +352,8 @@ namespace Android.Widget
         {
             if (value) CheckedItemPosition = position;
             else if (CheckedItemPosition == position) CheckedItemPosition = -1;
+            // Outside a layout pass this marks the data changed: the rows are bound again.
+            DataChanged();
         }
 
         public void SmoothScrollToPosition(int position) { }
@@ -352,7 +362,7 @@ namespace Android.Widget
 
         internal override bool PerformItemClick(int position)
         {
-            if (ChoiceMode == ChoiceMode.Single) SetItemChecked(position, true);
+            if (ChoiceMode == ChoiceMode.Single) CheckedItemPosition = position;
             return base.PerformItemClick(position);
         }
     }

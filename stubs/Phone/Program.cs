@@ -1,6 +1,7 @@
 // Stand-in for the phone: starts the backend stand-in, launches the app's launcher activity as
-// Android's launcher would, then takes one command a line from standard input and prints the
-// screen as text after each one, once the app is idle.
+// Android's launcher would (with --notification N: by a tap on a notification kept from an earlier
+// run), then takes one command a line from standard input and prints the screen as text after each
+// one, once the app is idle.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,7 +36,7 @@ namespace Phone
             Device.SetNetwork(!args.Contains("--offline"));
             AppDomain.CurrentDomain.ProcessExit += (s, e) => Console.WriteLine("(app closed)");
 
-            Device.Launch(typeof(Binary.InHotel.UI.Droid.Inicio).Assembly);
+            Device.Launch(typeof(Binary.InHotel.UI.Droid.Inicio).Assembly, Opcion("--notification"));
             Console.WriteLine(Device.Screen());
 
             string linea;

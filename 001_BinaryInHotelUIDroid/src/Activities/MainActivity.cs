@@ -196,6 +196,13 @@ namespace Binary.InHotel.UI.Droid.Activities
             NotificacionMostrar();
         }
 
+        protected override void OnNewIntent(Intent intent)
+        {
+            base.OnNewIntent(intent);
+            // A notification tap while running arrives here; OnResume then shows it.
+            this.Intent = intent;
+        }
+
         /// <summary>
         /// Sync runs each time the activity leaves the screen, unless a previous sync is still
         /// running.
