@@ -352,6 +352,8 @@ namespace Android.Widget
         {
             if (value) CheckedItemPosition = position;
             else if (CheckedItemPosition == position) CheckedItemPosition = -1;
+            // Outside a layout pass this marks the data changed: the rows are bound again.
+            DataChanged();
         }
 
         public void SmoothScrollToPosition(int position) { }
@@ -360,7 +362,7 @@ namespace Android.Widget
 
         internal override bool PerformItemClick(int position)
         {
-            if (ChoiceMode == ChoiceMode.Single) SetItemChecked(position, true);
+            if (ChoiceMode == ChoiceMode.Single) CheckedItemPosition = position;
             return base.PerformItemClick(position);
         }
     }
