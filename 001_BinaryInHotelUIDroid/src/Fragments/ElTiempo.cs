@@ -259,7 +259,7 @@ namespace Binary.InHotel.UI.Droid.Fragments
 		{
 			try
 			{
-				if (weatherF.list==null)
+				if (weatherF==null || weatherF.list==null)
 				{
 					txtForecastPrevision.Text=Idioma.GetResourceString(context, Resource.String.errorNoForecastAvailable);
 					return;	
