@@ -26,7 +26,7 @@ namespace Binary.InHotel.UI.Droid.Clases.OpenWeather
         {
             SynchronizationContext contexto = SynchronizationContext.Current;
 
-            Task.Run(() =>
+            Task.Factory.StartNew(() =>
             {
                 T resultado = null;
                 try
