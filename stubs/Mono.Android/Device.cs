@@ -379,6 +379,7 @@ namespace Android.Host
         {
             if (v == null || v.Visibility != ViewStates.Visible) return;
             string id = IdName(v), que = v.Describe();
+            if (v.BackgroundColor != null) que = (que + " background " + v.BackgroundColor).TrimStart();
             bool linea = id != null || que != null || etiqueta != null || v is AdapterView;
             if (linea)
                 sb.Append(' ', nivel * 2).Append(etiqueta != null ? etiqueta + " " : "").Append(v.Element ?? v.GetType().Name)

@@ -18,7 +18,7 @@ namespace BinaryInHotel.Tests
                 "drawer open", "group left_drawer 10", "tap txtAjustesInHotelSincronizar", "drawer open", "group left_drawer 7");
 
             string lista = salida.After("group left_drawer 7");
-            Assert.Matches("(?s)\\[0\\].*\"Anna M.\".*\\[1\\].*\"John S.\".*\\[2\\].*\"Lucía G.\"", lista);
+            Assert.Matches("(?s)\\[0\\] RelativeLayout #relExperiencia background #FFE5E5E5.*\"Anna M.\".*\\[1\\] RelativeLayout #relExperiencia background #FFD8D8D8.*\"John S.\".*\\[2\\].*\"Lucía G.\"", lista);
             Assert.DoesNotContain("Marco R.", lista);
             Assert.DoesNotContain("Ana P.", lista);
             Assert.DoesNotContain("#txtExperienciasRelacionInfoTotal", lista);
