@@ -6,19 +6,22 @@ namespace BinaryInHotel.Tests
     public class StartTests
     {
         [Fact]
-        public void FirstStart_SynchronisesAndShowsHome_AndTheNextStartGoesStraightToMainActivity()
+        public void FirstStart_SynchronisesAndShowsHomeInTheDeviceLanguage_AndTheNextStartGoesStraightToMainActivity()
         {
             string datos = Path.Combine(Path.GetTempPath(), "inhotel-start-" + System.Guid.NewGuid().ToString("N"));
-            string primera = PhoneRun.Run("--data " + datos);
+            string primera = PhoneRun.Run("--locale en-GB --data " + datos);
 
             Assert.Contains("activity: MainActivity", primera);
             Assert.Contains("#Home_txtNombreHotel \"Hotel Plaza Sol\"", primera);
-            Assert.Contains("tags hotel_YOUR_HOTEL_ID, idioma_es-ES", primera);
+            Assert.Contains("#txtModuloGrupoTitulo \"The hotel\"", primera);
+            Assert.Contains("tags hotel_YOUR_HOTEL_ID, idioma_en-GB", primera);
             Assert.True(File.Exists(Path.Combine(datos, "InHotelApp.db")));
-            Assert.Contains("<IdiomaSeleccionado>es-ES</IdiomaSeleccionado>", File.ReadAllText(Path.Combine(datos, "configuration.xml")));
+            Assert.Contains("<IdiomaSeleccionado>en-GB</IdiomaSeleccionado>", File.ReadAllText(Path.Combine(datos, "configuration.xml")));
 
-            string segunda = PhoneRun.Run("--data " + datos + " --port 1", "screen");
+            // The language saved on the first start is kept, whatever the device's.
+            string segunda = PhoneRun.Run("--locale es-ES --data " + datos + " --port 1", "screen");
             Assert.Contains("#Home_txtNombreHotel \"Hotel Plaza Sol\"", segunda.After("screen"));
+            Assert.Contains("#txtModuloGrupoTitulo \"The hotel\"", segunda.After("screen"));
         }
 
         [Fact]

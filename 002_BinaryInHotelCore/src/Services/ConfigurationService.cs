@@ -77,8 +77,9 @@ namespace Binary.InHotel.Core.Services
 
         /// <summary>
         /// Contiene el idioma, en formato ISO 639, seleccionado por el usuario. Ejemplo "es-Es".
+        /// Vacío hasta la primera elección: entonces la aplicación usa el idioma del dispositivo.
         /// </summary>
-        private string idiomaSeleccionado = "es-ES";
+        private string idiomaSeleccionado = string.Empty;
 
         /// <summary>
         /// Contiene la fecha y hora del último login sincronizado correctamente.
