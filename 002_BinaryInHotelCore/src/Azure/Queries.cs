@@ -97,7 +97,9 @@ namespace Binary.InHotel.Core.Azure
 
             if (cantidadTraer > 0)
                 query = query.Take(cantidadTraer);
-            return query.ToEnumerable().Select(r => new Evento(r, _mobileService.EventoLocalizations.Where(e => e.IdiomaId == codigoIdioma).Where(e => e.HotelEventoId == r.Id).FirstOrDefault())).ToList();
+
+            var localizaciones = _mobileService.EventoLocalizations.Where(e => e.IdiomaId == codigoIdioma).ToEnumerable();
+            return query.ToEnumerable().Select(r => new Evento(r, localizaciones.FirstOrDefault(l => l.HotelEventoId == r.Id))).ToList();
         }
         #endregion
 
