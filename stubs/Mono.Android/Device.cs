@@ -66,13 +66,13 @@ namespace Android.Host
                 Nueva("intent: " + intent);
                 return;
             }
-            Looper.Main.Post(() => Launch(intent));
+            Looper.Main.Pedir(() => Launch(intent));
         }
 
         internal static void Finish(Activity activity)
         {
             activity.IsFinishing = true;
-            Looper.Main.Post(() => Close(activity));
+            Looper.Main.Pedir(() => Close(activity));
         }
 
         internal static void ShowDialog(Dialog d)

@@ -51,6 +51,11 @@ namespace Android.OS
 
         internal void Post(Action action) => Post(_ => action(), null);
 
+        // A worker's start and finish requests reach the UI thread when its work item ends, in the order it
+        // made them, as the activity manager takes one thread's requests in order.
+        [ThreadStatic] static List<Action> pedidos;
+        internal void Pedir(Action action) { if (pedidos != null) pedidos.Add(action); else Post(action); }
+
         public override void Send(SendOrPostCallback d, object state)
         {
             if (IsCurrent) { d(state); return; }
@@ -111,9 +116,10 @@ namespace Android.OS
                 ThreadPool.QueueUserWorkItem(_ =>
                 {
                     SetSynchronizationContext(this);
+                    pedidos = new List<Action>();
                     try { d(state); }
                     catch (System.Exception ex) { Android.Util.Log.Error("AndroidRuntime", "FATAL EXCEPTION in worker: " + ex); }
-                    finally { SetSynchronizationContext(null); Main.Cambio(-1); }
+                    finally { pedidos.ForEach(Main.Post); pedidos = null; SetSynchronizationContext(null); Main.Cambio(-1); }
                 });
             }
 
