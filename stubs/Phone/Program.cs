@@ -20,8 +20,9 @@ namespace Phone
 
             string datos = Opcion("--data") ?? Path.Combine(Path.GetTempPath(), "inhotel-phone-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(datos);
-            // The app's personal folder (Environment.SpecialFolder.Personal) is empty here, so its
-            // files go to the current folder: the data folder.
+            // The app's personal folder (Environment.SpecialFolder.Personal, which .NET reads from
+            // XDG_DOCUMENTS_DIR first) is the data folder, whatever the home folder holds.
+            Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", Path.GetFullPath(datos));
             Directory.SetCurrentDirectory(datos);
 
             string puerto = Opcion("--port");

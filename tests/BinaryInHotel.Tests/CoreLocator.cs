@@ -8,7 +8,7 @@ namespace BinaryInHotel.Tests
     /// <summary>
     /// The one service locator of the test process (ServiceLocator.Initialize runs once per
     /// process), built as the app builds it, with a fresh folder as the app's personal folder
-    /// (the current folder, since Environment.SpecialFolder.Personal is empty here).
+    /// (Environment.SpecialFolder.Personal, read from XDG_DOCUMENTS_DIR).
     /// </summary>
     public static class CoreLocator
     {
@@ -22,6 +22,7 @@ namespace BinaryInHotel.Tests
                 {
                     string carpeta = Path.Combine(Path.GetTempPath(), "inhotel-tests-" + Guid.NewGuid().ToString("N"));
                     Directory.CreateDirectory(carpeta);
+                    Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", carpeta);
                     Directory.SetCurrentDirectory(carpeta);
                     ServiceLocatorHelper.Initialize();
                 }

@@ -14,11 +14,15 @@ namespace BinaryInHotel.Tests
     {
         public static string Run(string opciones, params string[] comandos)
         {
+            // A home folder that holds Documents/, as on most desktop machines: the app keeps to the data folder.
+            string casa = Path.Combine(Path.GetTempPath(), "inhotel-home");
+            Directory.CreateDirectory(Path.Combine(casa, "Documents"));
             var inicio = new ProcessStartInfo("dotnet", $"\"{Path.Combine(AppContext.BaseDirectory, "Phone.dll")}\" {opciones}")
             {
                 RedirectStandardInput = true,
                 RedirectStandardOutput = true,
                 RedirectStandardError = true,
+                Environment = { ["HOME"] = casa },
             };
             using (var proceso = Process.Start(inicio))
             {
