@@ -1,5 +1,7 @@
 // Stand-in for the hotel's Azure Mobile Apps backend (tables, push installations and tags) and, under
-// /weather, for the OpenWeatherMap API. Data comes from Data/hotel.json and Data/weather.json.
+// /weather, for the OpenWeatherMap API. Data comes from Data/hotel.json and Data/weather.json. Each event
+// there gives its day as Dias, days after the day the server starts, and Hora, its time of day: the server
+// serves them as FechaHora, so the agenda has events this week and next week whatever day it runs.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -31,6 +33,8 @@ namespace HotelBackend
             var hotel = JsonNode.Parse(File.ReadAllText(Path.Combine(DataPath, "hotel.json")));
             var hotelId = (string)hotel["HotelId"];
             var tables = hotel["Tables"].AsObject().ToDictionary(t => t.Key, t => t.Value.AsArray().Select(r => r.AsObject()).ToList());
+            foreach (var e in tables["HotelEvento"])
+                e["FechaHora"] = DateTime.Today.AddDays((int)e["Dias"]).Add(TimeSpan.Parse((string)e["Hora"])).ToString("s");
             var installations = new Dictionary<string, JsonObject>();
             var tags = new Dictionary<string, JsonArray>();
             var gate = new object();

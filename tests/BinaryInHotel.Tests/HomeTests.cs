@@ -14,8 +14,9 @@ namespace BinaryInHotel.Tests
             Assert.Contains("#Home_imgHomeEltiempoIcono image @drawable/ic_weather_01d_w", home);
             Assert.Contains("#Home_txtHomeEltiempoEstado \"Cielo claro\"", home);
             Assert.Contains("#Home_txtHomeEltiempoTemp \"22 °C\"", home);
-            Assert.Contains("#Home_txtControlAgendaProxEventoTitulo \"Cata de vinos\"", home);
-            Assert.Contains("#Home_txtControlAgendaProxEventoHora \"19:00 h\"", home);
+            Assert.Contains("#Home_txtControlAgendaProxEventoFecha \"Hoy " + System.DateTime.Today.Day + " ", home);
+            Assert.Contains("#Home_txtControlAgendaProxEventoTitulo \"Noche de flamenco\"", home);
+            Assert.Contains("#Home_txtControlAgendaProxEventoHora \"23:59 h\"", home);
             Assert.Contains("#txtModuloGrupoTitulo \"El hotel\"", home);
             Assert.Contains("#txtModuloGrupoTitulo \"Instalaciones\"", home);
             Assert.DoesNotContain("\"Actividades\"", home);

@@ -30,7 +30,7 @@ namespace BinaryInHotel.Tests
             Assert.Contains("#elementoTitulo \"Bars and restaurants\"", menu);
 
             string siguiente = PhoneRun.Run("--locale es-ES --data " + datos, "screen");
-            Assert.Contains("#Home_txtControlAgendaProxEventoTitulo \"Wine tasting\"", siguiente.After("screen"));
+            Assert.Contains("#Home_txtControlAgendaProxEventoTitulo \"Flamenco night\"", siguiente.After("screen"));
         }
 
         [Fact]

@@ -49,8 +49,8 @@ namespace BinaryInHotel.Tests
             Assert.Equal("Zimmer", secciones[0].Nombre);
             Assert.Contains(secciones[0].Fichas, f => f.Id == "fic-doble");
 
-            var eventos = servicio.Queries.TraerEventos(new DateTime(2030, 6, 14)).ToList();
-            Assert.Equal(new[] { "eve-5", "eve-6" }, eventos.Select(e => e.Id));
+            var eventos = servicio.Queries.TraerEventos(DateTime.Today.AddDays(2)).ToList();
+            Assert.Equal(new[] { "eve-2", "eve-3" }, eventos.Select(e => e.Id));
             Assert.All(eventos, e => Assert.Equal("de-DE", e.IdiomaId));
         }
 
