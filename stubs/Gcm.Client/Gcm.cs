@@ -128,6 +128,5 @@ namespace Gcm.Client
             };
         }
 
-        public static string GetRegistrationId(Context context) => registrationId ?? "";
     }
 }

@@ -120,17 +120,6 @@ namespace HotelBackend
                 Console.WriteLine("push: installation {0} removed", id);
                 return Results.NoContent();
             });
-            app.MapGet("/push/installations/{id}", (string id) =>
-            {
-                lock (gate)
-                {
-                    if (!installations.ContainsKey(id))
-                        return Error(404, "unknown installation: " + id);
-                    var result = installations[id].DeepClone().AsObject();
-                    result["tags"] = tags.ContainsKey(id) ? tags[id].DeepClone() : new JsonArray();
-                    return Results.Json(result);
-                }
-            });
 
             Weather.Map(app, JsonNode.Parse(File.ReadAllText(Path.Combine(DataPath, "weather.json"))));
 

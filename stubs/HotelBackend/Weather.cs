@@ -1,6 +1,5 @@
 // Stand-in for the OpenWeatherMap API (current weather and daily forecast), answered from Data/weather.json.
 using System;
-using System.Globalization;
 using System.Linq;
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Builder;
@@ -95,9 +94,6 @@ namespace HotelBackend
         {
             var parts = (q ?? "").Split(',');
             var cities = data["Cities"].AsArray();
-            if (parts.Length == 2 && double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out var lat)
-                && double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var lon))
-                return cities.FirstOrDefault(c => Math.Abs((double)c["lat"] - lat) < 0.5 && Math.Abs((double)c["lon"] - lon) < 0.5);
             return cities.FirstOrDefault(c => string.Equals((string)c["name"], parts[0].Trim(), StringComparison.OrdinalIgnoreCase));
         }
 

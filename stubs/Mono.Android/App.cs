@@ -175,7 +175,6 @@ namespace Android.App
         internal bool Cancelable = true;
 
         public Context Context { get; }
-        public bool IsShowing => Device.Dialogs.Contains(this);
 
         public void SetTitle(string title) { TitleText = title; }
         public void SetTitle(int titleId) { TitleText = Context.GetString(titleId); }
@@ -222,7 +221,6 @@ namespace Android.App
             public Builder SetView(View view) { dialogo.SetView(view); return this; }
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { dialogo.Buttons[-1] = (text, handler); return this; }
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { dialogo.Buttons[-2] = (text, handler); return this; }
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { dialogo.Buttons[-3] = (text, handler); return this; }
             public AlertDialog Create() => dialogo;
 
             public AlertDialog Show()

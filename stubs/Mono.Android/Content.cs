@@ -121,7 +121,6 @@ namespace Android.Content
 
         public string GetStringExtra(string name) => extras?.GetString(name);
         public int GetIntExtra(string name, int defaultValue) => extras != null && extras.Items.TryGetValue(name, out var v) && v is int i ? i : defaultValue;
-        public bool GetBooleanExtra(string name, bool defaultValue) => extras != null && extras.Items.TryGetValue(name, out var v) && v is bool b ? b : defaultValue;
 
         public static Intent CreateChooser(Intent target, string title)
         {
@@ -161,7 +160,6 @@ namespace Android.OS
         }
 
         public string GetString(string key) => Items.TryGetValue(key, out var v) ? v as string : null;
-        public void PutString(string key, string value) => Items[key] = value;
     }
 }
 

@@ -117,9 +117,5 @@ namespace Java.Util
 }
 
 // Namespaces the app imports without using anything from them.
-namespace Org.Apache.Http { internal static class Placeholder { } }
-namespace Org.Apache.Http.Client { internal static class Placeholder { } }
-namespace AndroidHUD { internal static class Placeholder { } }
-namespace SQLite.Net { internal static class Placeholder { } }
 namespace Android.Media { internal static class Placeholder { } }
 namespace Android.Views.Animations { internal static class Placeholder { } }

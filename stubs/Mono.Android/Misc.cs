@@ -69,7 +69,6 @@ namespace Android.Graphics
 
         public static readonly Color Transparent = new Color(0, 0, 0, 0);
         public static readonly Color White = new Color(255, 255, 255);
-        public static readonly Color Black = new Color(0, 0, 0);
 
         public static Color Argb(int alpha, int red, int green, int blue) => new Color(red, green, blue, alpha);
         public static Color Rgb(int red, int green, int blue) => new Color(red, green, blue);
@@ -170,7 +169,6 @@ namespace Android.Net
         Uri(string texto) { this.texto = texto; }
 
         public static Uri Parse(string uriString) => new Uri(uriString);
-        public string Scheme => texto.Contains(':') ? texto.Substring(0, texto.IndexOf(':')) : null;
         public override string ToString() => texto;
     }
 }
@@ -207,7 +205,6 @@ namespace Android.Util
 
     public class DisplayMetrics : Java.Lang.Object
     {
-        public float Density { get; } = 1f;
     }
 
     public static class Log

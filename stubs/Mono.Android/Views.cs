@@ -124,7 +124,6 @@ namespace Android.Views
         public ViewGroup(Context context) : base(context) { }
         public ViewGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
-        public int ChildCount => hijos.Count;
         public View GetChildAt(int index) => index >= 0 && index < hijos.Count ? hijos[index] : null;
 
         public void AddView(View child)
@@ -175,7 +174,6 @@ namespace Android.Views
 
         public Context Context { get; }
 
-        public static LayoutInflater From(Context context) => new LayoutInflater(context);
 
         public View Inflate(int resource, ViewGroup root) => Inflate(resource, root, root != null);
 
@@ -252,7 +250,6 @@ namespace Android.Views
     {
         int Size();
         IMenuItem GetItem(int index);
-        IMenuItem FindItem(int id);
         IMenuItem Add(int groupId, int itemId, int order, string title);
         void Clear();
     }
@@ -284,7 +281,6 @@ namespace Android.Views
         internal readonly List<MenuItem> Items = new List<MenuItem>();
         public int Size() => Items.Count;
         public IMenuItem GetItem(int index) => Items[index];
-        public IMenuItem FindItem(int id) => Items.FirstOrDefault(i => i.ItemId == id);
         public void Clear() => Items.Clear();
 
         public IMenuItem Add(int groupId, int itemId, int order, string title)

@@ -66,7 +66,6 @@ namespace Android.Widget
         public Java.Lang.ICharSequence TextFormatted { get { return new Android.Text.SpannedString(texto); } set { texto = value?.ToString() ?? ""; } }
         public string Hint { get; set; }
 
-        public void SetText(int resId) => Text = Context.GetString(resId);
         public void SetTextColor(Color color) { TextColor = color; }
         public void SetTypeface(Typeface tf, TypefaceStyle style) { Style = style; }
         public void SetTextAppearance(Context context, int resId) { }
@@ -197,7 +196,6 @@ namespace Android.Widget
         public abstract View GetView(int position, View convertView, ViewGroup parent);
 
         public void NotifyDataSetChanged() => Changed?.Invoke();
-        public void NotifyDataSetInvalidated() => Changed?.Invoke();
     }
 
     public abstract class BaseAdapter<T> : BaseAdapter

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.App;
 using Android.Content;
-using Android.Content.Res;
 using Android.Content.PM;
 using Android.Content.Res;
 using Android.OS;
@@ -153,7 +152,6 @@ namespace Android.Support.V4.App
 
         public Fragment FindFragmentByTag(string tag) => Added.LastOrDefault(f => f.Tag == tag) ?? activos.LastOrDefault(f => f.Tag == tag);
 
-        public Fragment FindFragmentById(int id) => Added.LastOrDefault(f => f.Id == id) ?? activos.LastOrDefault(f => f.Id == id);
 
         public void PopBackStack() => Looper.Main.Post(() => { ExecutePendingTransactions(); Pop(); });
 

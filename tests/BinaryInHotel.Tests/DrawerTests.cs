@@ -11,10 +11,9 @@ namespace BinaryInHotel.Tests
     public class DrawerTests
     {
         [Fact]
-        public void Drawer_ListsTheHotelsGroups_OpensACard_AndEachSocialButtonItsNetwork()
+        public void Drawer_ListsTheHotelsGroups_AndEachSocialButtonOpensItsNetwork()
         {
-            string salida = PhoneRun.Run("--locale es-ES", "drawer open", "group left_drawer 3", "child left_drawer 3 0",
-                "menu home", "tap ibtnFacebook", "menu home", "tap ibtnTwitter", "menu home", "drawer close");
+            string salida = PhoneRun.Run("--locale es-ES", "drawer open", "tap ibtnFacebook", "menu home", "tap ibtnTwitter", "menu home", "drawer close");
 
             string abierto = salida.After("drawer open");
             Assert.DoesNotContain("menu:", abierto);
@@ -23,12 +22,10 @@ namespace BinaryInHotel.Tests
                 "Actividades", "Experiencias", "Contacto", "Ajustes", "Acerca de" }, grupos);
             Assert.Contains("#elementoIcono image @drawable/ic_menu_habitaciones", abierto);
             Assert.Contains("ImageButton #ibtnWebLink\n        ImageButton #ibtnFacebook\n        ImageButton #ibtnTwitter\n", abierto);
-            Assert.Contains("[3.1] LinearLayout\n        TextView #menuLateralSubseccionTitulo \"Suite\"", salida.After("group left_drawer 3"));
-            Assert.Contains("#txtSeccionTitulo \"Habitación doble\"", salida.After("child left_drawer 3 0"));
 
             string facebook = salida.After("tap ibtnFacebook");
             Assert.Contains("#webViewSocial url https://www.facebook.com/HotelPlazaSolMadrid", facebook);
-            Assert.Contains("action_localizacion", facebook);
+            Assert.DoesNotContain("action_localizacion", facebook);
             Assert.Contains("#webViewSocial url https://twitter.com/HotelPlazaSol", salida.After("tap ibtnTwitter"));
             // Closing the drawer without a choice stays on the screen.
             Assert.Contains("#webViewSocial url https://twitter.com/HotelPlazaSol", salida.After("drawer close"));

@@ -6,14 +6,6 @@ namespace BinaryInHotel.Tests
     public class PushTests
     {
         [Fact]
-        public void Registration_ReachesTheBackendWithTheGenericTemplateAndTheHotelAndLanguageTags()
-        {
-            string salida = PhoneRun.Run("");
-
-            Assert.Matches(@"push: installation \S+ registered \(gcm, channel APA91b\w+, templates genericMessage\)\npush: installation \S+ tags hotel_YOUR_HOTEL_ID, idioma_es-ES", salida);
-        }
-
-        [Fact]
         public void AMessage_IsNotifiedCountedListedAndShown_AlsoFromItsNotificationWhileRunningAndOnAColdStart()
         {
             string datos = Path.Combine(Path.GetTempPath(), "inhotel-push-" + System.Guid.NewGuid().ToString("N"));

@@ -10,6 +10,7 @@ namespace BinaryInHotel.Tests
             string salida = PhoneRun.Run("", "drawer open", "group left_drawer 3", "child left_drawer 3 0",
                 "group elstFichaElementos 0", "group elstFichaElementos 2", "drawer open", "group left_drawer 1");
 
+            Assert.Contains("[3.1] LinearLayout\n        TextView #menuLateralSubseccionTitulo \"Suite\"", salida.After("group left_drawer 3"));
             string ficha = salida.After("child left_drawer 3 0");
             Assert.Contains("#txtSeccionTitulo \"Habitación doble\"", ficha);
             Assert.Contains("#txtFichaDescripcion \"Habitación amplia con dos camas y vistas a la calle.\"", ficha);

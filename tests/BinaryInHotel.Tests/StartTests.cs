@@ -14,7 +14,7 @@ namespace BinaryInHotel.Tests
             Assert.Contains("activity: MainActivity", primera);
             Assert.Contains("#Home_txtNombreHotel \"Hotel Plaza Sol\"", primera);
             Assert.Contains("#txtModuloGrupoTitulo \"The hotel\"", primera);
-            Assert.Contains("tags hotel_YOUR_HOTEL_ID, idioma_en-GB", primera);
+            Assert.Matches(@"push: installation \S+ registered \(gcm, channel APA91b\w+, templates genericMessage\)\npush: installation \S+ tags hotel_YOUR_HOTEL_ID, idioma_en-GB", primera);
             Assert.True(File.Exists(Path.Combine(datos, "InHotelApp.db")));
             Assert.Contains("<IdiomaSeleccionado>en-GB</IdiomaSeleccionado>", File.ReadAllText(Path.Combine(datos, "configuration.xml")));
 

@@ -613,7 +613,7 @@ namespace Binary.InHotel.UI.Droid.Fragments
         /*Control Barra superior*/
         public override void OnCreateOptionsMenu(Android.Views.IMenu menu, MenuInflater inflater)
         {
-            MenuSuperior.Crear(menu, inflater, Secciones.Social);
+            MenuSuperior.Crear(menu, inflater, Secciones.Localizacion);
         }
 
         public override void OnDestroy()
