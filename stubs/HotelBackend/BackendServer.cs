@@ -35,8 +35,6 @@ namespace HotelBackend
             var tables = hotel["Tables"].AsObject().ToDictionary(t => t.Key, t => t.Value.AsArray().Select(r => r.AsObject()).ToList());
             foreach (var e in tables["HotelEvento"])
                 e["FechaHora"] = DateTime.Today.AddDays((int)e["Dias"]).Add(TimeSpan.Parse((string)e["Hora"])).ToString("s");
-            var installations = new Dictionary<string, JsonObject>();
-            var tags = new Dictionary<string, JsonArray>();
             var gate = new object();
 
             app.MapGet("/tables/{type}", (string type, string appid, HttpRequest request) =>
@@ -100,23 +98,17 @@ namespace HotelBackend
 
             app.MapPost("/api/updatetags/{installationId}", (string installationId, JsonArray body) =>
             {
-                lock (gate)
-                    tags[installationId] = body;
                 Console.WriteLine("push: installation {0} tags {1}", installationId, string.Join(", ", body.Select(t => (string)t)));
                 return Results.Ok();
             });
             app.MapPut("/push/installations/{id}", (string id, JsonObject body) =>
             {
-                lock (gate)
-                    installations[id] = body;
                 var templates = body["templates"] is JsonObject t ? string.Join(", ", t.Select(p => p.Key)) : "";
                 Console.WriteLine("push: installation {0} registered ({1}, channel {2}, templates {3})", id, body["platform"], body["pushChannel"], templates);
                 return Results.NoContent();
             });
             app.MapDelete("/push/installations/{id}", (string id) =>
             {
-                lock (gate)
-                    installations.Remove(id);
                 Console.WriteLine("push: installation {0} removed", id);
                 return Results.NoContent();
             });
