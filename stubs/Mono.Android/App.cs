@@ -252,10 +252,32 @@ namespace Android.App
     public class PendingIntent : Java.Lang.Object
     {
         internal Intent Intent;
+        int codigo;
+        bool unaVez;
 
-        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent { Intent = intent };
+        // As on Android, a pending intent not yet sent is given back for the same request code and an equal
+        // intent (extras aside), with its old extras unless UpdateCurrent puts the new ones in; a one-shot
+        // one is gone once sent.
+        static readonly List<PendingIntent> pendientes = new List<PendingIntent>();
 
-        internal void Send() => Device.StartActivity(Intent);
+        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags)
+        {
+            lock (pendientes)
+            {
+                var p = pendientes.Find(x => x.codigo == requestCode && x.Intent.FilterEquals(intent));
+                if (p == null)
+                    pendientes.Add(p = new PendingIntent { Intent = intent, codigo = requestCode, unaVez = (flags & PendingIntentFlags.OneShot) != 0 });
+                else if ((flags & PendingIntentFlags.UpdateCurrent) != 0)
+                    p.Intent = intent;
+                return p;
+            }
+        }
+
+        internal void Send()
+        {
+            if (unaVez) lock (pendientes) pendientes.Remove(this);
+            Device.StartActivity(Intent);
+        }
     }
 
     public class Notification : Java.Lang.Object

@@ -119,6 +119,10 @@ namespace Android.Content
         public Intent PutExtra(string name, bool value) => Put(name, value);
         public Intent PutExtra(string name, string[] value) => Put(name, value);
 
+        // Equal for intent resolution: action, data, type and class; the extras don't count.
+        public bool FilterEquals(Intent other) => other != null && Action == other.Action && Data?.ToString() == other.Data?.ToString()
+            && Type == other.Type && Component == other.Component;
+
         public string GetStringExtra(string name) => extras?.GetString(name);
         public int GetIntExtra(string name, int defaultValue) => extras != null && extras.Items.TryGetValue(name, out var v) && v is int i ? i : defaultValue;
 

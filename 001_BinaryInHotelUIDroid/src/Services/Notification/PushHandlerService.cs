@@ -50,7 +50,9 @@ namespace Binary.InHotel.UI.Droid.Services.Notification
                 Guid idNotificacion = System.Guid.NewGuid();
                 i.PutExtra("NotificacionMensajeId", idNotificacion.ToString());
 
-                PendingIntent pendingIntent = PendingIntent.GetActivity(this, 0, i, PendingIntentFlags.OneShot);
+                // UpdateCurrent puts this id in a pending intent still held by an earlier, untapped
+                // notification, which Android hands back for the same request code.
+                PendingIntent pendingIntent = PendingIntent.GetActivity(this, 0, i, PendingIntentFlags.OneShot | PendingIntentFlags.UpdateCurrent);
 
                 var hotelNombre = Hotel.HotelNombre();
 
