@@ -1,4 +1,6 @@
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -34,9 +36,10 @@ namespace BinaryInHotel.Tests
         }
 
         [Fact]
-        public void ManualSynchronisation_ShowsNoConnectionOffline_AndOnlineUpdatesTheDateAndReloads()
+        public void ManualSynchronisation_ShowsNoConnectionOffline_AndOnlineUpdatesTheDateAndReloads_OrShowsTheFailure()
         {
-            string salida = PhoneRun.Run("--locale es-ES", "drawer open", "group left_drawer 10", "network off",
+            string datos = Path.Combine(Path.GetTempPath(), "inhotel-sync-" + System.Guid.NewGuid().ToString("N"));
+            string salida = PhoneRun.Run("--locale es-ES --data " + datos, "drawer open", "group left_drawer 10", "network off",
                 "tap imgAjustesInHotelSincronizar", "button positive", "network on", "tap txtAjustesInHotelSincronizar",
                 "drawer open", "group left_drawer 10");
 
@@ -45,6 +48,16 @@ namespace BinaryInHotel.Tests
             string antes = Fecha(salida.After("network off"));
             string despues = Fecha(salida.After("group left_drawer 10"));
             Assert.NotEqual(antes, despues);
+
+            // With the network up but no backend answering, the sync fails: its reason is shown on the settings screen.
+            var libre = new TcpListener(IPAddress.Loopback, 0);
+            libre.Start();
+            int puerto = ((IPEndPoint)libre.LocalEndpoint).Port;
+            libre.Stop();
+            string fallo = PhoneRun.Run("--locale es-ES --port " + puerto + " --data " + datos, "drawer open", "group left_drawer 10",
+                "tap txtAjustesInHotelSincronizar").After("tap txtAjustesInHotelSincronizar");
+            Assert.Contains("dialog: \"Atención\" \"Connection refused", fallo);
+            Assert.Contains("#txtAjustesInHotelCiudad \"Español\"", fallo);
         }
 
         static string Fecha(string pantalla)

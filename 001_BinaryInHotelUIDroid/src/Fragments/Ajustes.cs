@@ -243,6 +243,7 @@ namespace Binary.InHotel.UI.Droid.Fragments
             {
                 sincronizando = true;
                 await Clases.Datos.DataBase.CargarDatosAsync();
+                RecargarActivity();
             }
             catch (AggregateException ex)
             {
@@ -256,12 +257,12 @@ namespace Binary.InHotel.UI.Droid.Fragments
             finally
             {
                 // These run whether or not the sync succeeds: the timestamp and languages are
-                // refreshed, the flag is cleared, and the activity is always restarted.
+                // refreshed and the flag is cleared. Only a sync that succeeds restarts the
+                // activity, so a failure's message stays on screen.
                 pDialog.Dismiss();
                 SincronizadoUltimaVez();
                 CargarIdiomas();
                 sincronizando = false;
-                RecargarActivity();
             }
         }
 
