@@ -224,19 +224,18 @@ namespace Binary.InHotel.UI.Droid.Fragments
 			
 			try
 			{
-				// A send failure only shows its message. The code still goes on to the "sending"
-				// toast and back to the list.
+				// A send failure shows its message and keeps the form with the typed review, so
+				// it can be sent again.
 				Clases.Datos.DataBase.Experiencias.Enviar(experiencia);
 			}
 
 			catch(Exception e)
 			{
 				Toast.MakeText(context,e.Message,ToastLength.Short).Show();
+				return;
 			}
-			finally
-			{
-				Toast.MakeText(context,Idioma.GetResourceString(context, Resource.String.dialogSending),ToastLength.Long).Show();
-			}
+
+			Toast.MakeText(context,Idioma.GetResourceString(context, Resource.String.dialogSending),ToastLength.Long).Show();
 
 			// Going back to list mode reloads the reviews from the store.
 			ConfigurarFormulario(FormularioExperienciasModo.RelacionExperiencias);
