@@ -30,12 +30,16 @@ namespace BinaryInHotel.Tests
             int nombre = salida.IndexOf("toast: Indique su nombre"), email = salida.IndexOf("toast: Indique su email");
             int mensaje = salida.IndexOf("toast: Escriba un mensaje"), intent = salida.IndexOf("intent:");
             Assert.True(nombre > 0 && nombre < email && email < mensaje && mensaje < intent);
-            Assert.Contains("act=android.intent.action.SEND typ=message/rfc822 android.intent.extra.EMAIL=[contacto@hotel.example, ] "
+            Assert.Contains("act=android.intent.action.SEND typ=message/rfc822 android.intent.extra.EMAIL=[info@hotelplazasol.example, ] "
                 + "android.intent.extra.SUBJECT=Contacto desde la aplicación android.intent.extra.TEXT=Hola desde la 204", salida.After("tap btnEnviar"));
 
             Assert.Contains("#txtNombreHotel", salida.After("tap imgButtonUp"));
             Assert.Contains("WebView #webViewSocial url http://www.hotelplazasol.example", salida.After("tap txtWeb"));
             Assert.Contains("#txtWeb \"www.hotelplazasol.example\"", salida.After("back"));
+
+            // The English record gives the web address with its secure scheme, which the link keeps.
+            string ingles = PhoneRun.Run("--locale en-GB", "drawer open", "group left_drawer 8", "tap txtWeb");
+            Assert.Contains("WebView #webViewSocial url https://www.hotelplazasol.example", ingles.After("tap txtWeb"));
         }
     }
 }

@@ -138,7 +138,7 @@ namespace Binary.InHotel.UI.Droid.Fragments
 			String sWeb2 = sWeb;
 			String htppx = "http://";
 			
-			if (!sWeb.StartsWith(htppx))
+			if (!sWeb.StartsWith(htppx) && !sWeb.StartsWith("https://"))
 			{
 				sWeb2 = htppx + sWeb;
 			}						

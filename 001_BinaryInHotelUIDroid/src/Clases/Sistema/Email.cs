@@ -13,9 +13,6 @@ namespace Binary.InHotel.UI.Droid.Clases.Sistema
             // Mostrar un mensaje de error
             MessageBox msg = new MessageBox();
             string titulo = Idioma.GetResourceString(ctxt, Resource.String.titulo_modal);
-            // The recipient always comes from a string resource. The email parameter is only
-            // checked for being empty and is never sent.
-            string mailTo = Idioma.GetResourceString(ctxt, Resource.String.contacto_email).Trim();
 
             // A null email throws here, outside the try block.
             if (email.Trim().Length > 0)
@@ -25,7 +22,7 @@ namespace Binary.InHotel.UI.Droid.Clases.Sistema
                     var email_intent = new Intent(global::Android.Content.Intent.ActionSend);
 
                     // Sólo se puede enviar el mensaje si se indica un receptor.
-                    email_intent.PutExtra(Intent.ExtraEmail, new string[] { mailTo, "" });
+                    email_intent.PutExtra(Intent.ExtraEmail, new string[] { email.Trim(), "" });
                     email_intent.PutExtra(Intent.ExtraSubject, asunto);
                     email_intent.PutExtra(Intent.ExtraText, texto);
                     // The "message/rfc822" type limits the chooser to apps that handle e-mail.
