@@ -147,8 +147,8 @@ namespace Binary.InHotel.UI.Droid.Fragments
 			fragment = new Social(RedesSociales.Web, sWeb2);
 			
 			var transaction = FragmentManager.BeginTransaction();
-			transaction.Replace(Resource.Id.content_frame, fragment);
 			transaction.SetCustomAnimations (Resource.Animation.anim_fade_in,Android.Resource.Animation.FadeOut);
+			transaction.Replace(Resource.Id.content_frame, fragment);
 			// The transaction goes on the back stack, so Back returns to this contact screen.
 			transaction.AddToBackStack(null);
 			transaction.Commit();
@@ -203,8 +203,8 @@ namespace Binary.InHotel.UI.Droid.Fragments
 				return;
 			}
 			// The recipient is the hotel address shown in txtEmail, not the guest's address typed
-			// in edtEmail.
-			Clases.Sistema.Email.Send(context, txtEmail.Text.Trim(),Idioma.GetResourceString(context,Resource.String.contactoEmailSubject),edtMensaje.Text.Trim());
+			// in edtEmail. The guest's name and address follow the message, so the hotel can reply.
+			Clases.Sistema.Email.Send(context, txtEmail.Text.Trim(),Idioma.GetResourceString(context,Resource.String.contactoEmailSubject),edtMensaje.Text.Trim() + "\n\n" + edtNombreApellidos.Text.Trim() + "\n" + edtEmail.Text.Trim());
 		}
 
 		/// <summary>
