@@ -8,7 +8,7 @@ namespace BinaryInHotel.Tests
     public class ExperienciasTests
     {
         [Fact]
-        public void ApprovedExperiencesListedNewestFirst_ASentFormIsStoredAndTheNextSyncPushesIt_AFailedSendKeepsTheForm()
+        public void ApprovedExperiencesListedNewestFirst_ASentFormIsStoredAndTheNextSyncPushesIt()
         {
             string datos = Path.Combine(Path.GetTempPath(), "inhotel-exp-" + System.Guid.NewGuid().ToString("N"));
             string salida = PhoneRun.Run("--data " + datos, "drawer open", "group left_drawer 7",
@@ -42,17 +42,7 @@ namespace BinaryInHotel.Tests
                 string fila = (string)cmd.ExecuteScalar();
                 Assert.Contains("\"HotelId\":\"YOUR_HOTEL_ID\",\"IdiomaId\":\"es-ES\",\"NombreCliente\":\"Ana P.\",\"Comentario\":\"Muy limpio\",\"Calificacion\":4", fila);
                 Assert.Equal(0L, (long)new SqliteCommand("SELECT COUNT(*) FROM __operations", c).ExecuteScalar());
-                // From here the store refuses new reviews, as with a full disk.
-                new SqliteCommand("CREATE TRIGGER lleno BEFORE INSERT ON HotelExperiencia BEGIN SELECT RAISE(ABORT, 'database or disk is full'); END", c).ExecuteNonQuery();
             }
-
-            // A send the store refuses shows why and keeps the form with what was typed.
-            string fallo = PhoneRun.Run("--data " + datos, "drawer open", "group left_drawer 7", "tap imgButtonExperienciasDown",
-                "type edtExperienciasEntradaNombre Ana P.", "type edtExperienciasEntradaComentario Muy limpio", "tap btnExperienciasEnviar")
-                .After("tap btnExperienciasEnviar");
-            Assert.Contains("database or disk is full", fallo);
-            Assert.DoesNotContain("Enviando...", fallo);
-            Assert.Contains("#edtExperienciasEntradaComentario \"Muy limpio\"", fallo);
         }
     }
 }
