@@ -77,11 +77,11 @@ namespace Binary.InHotel.UI.Droid.Adapters
             txtAgendaEventoTitulo.Text = ev.Titulo ?? string.Empty;
             txtAgendaEventoUbicacion.Text = ev.Lugar ?? string.Empty;
             // The indicator is hidden, not removed, when there is no description, so row layout
-            // stays aligned.
+            // stays aligned. An expanded event shows the minus icon on its own row.
             if (ev.Descripcion != null && ev.Descripcion.Trim().Length > 0)
             {
                 imgGrupoIndicador.Visibility = ViewStates.Visible;
-                imgGrupoIndicador.SetImageResource(Resource.Drawable.iconoExpandableMas);
+                imgGrupoIndicador.SetImageResource(isExpanded ? Resource.Drawable.iconoExpandableMenos : Resource.Drawable.iconoExpandableMas);
             }
             else
             {
@@ -139,9 +139,6 @@ namespace Binary.InHotel.UI.Droid.Adapters
                 view = context.LayoutInflater.Inflate(Resource.Layout.rowAgendaDescripcion, null);
             txtAgendaEventoDescripción = view.FindViewById<TextView>(Resource.Id.txtAgendaEventoDescripcion);
             txtAgendaEventoDescripción.Text = ev.Descripcion ?? string.Empty;
-            // Switches the indicator to the minus icon; this uses the indicator field last set by
-            // GetGroupView, which by then may belong to another group row.
-            imgGrupoIndicador.SetImageResource(Resource.Drawable.iconoExpandableMenos);
             // Leaves 1 pixel on left, right and bottom, so the row background shows as a thin
             // frame.
             view.SetPadding(1, 0, 1, 1);
