@@ -52,17 +52,17 @@ namespace Binary.InHotel.UI.Droid.Adapters
         {
             SeccionMenu seccion = secciones[groupPosition];
             View view = convertView;
-            if (view == null)
+            if (view == null || seccion.seccionTipo == Secciones.Widgets)
                 view = context.LayoutInflater.Inflate(Resource.Layout.rowModuloGrupo, null);
 
-            // Widget sections keep the inflated row unfilled; a recycled row may still show the
-            // previous section's content.
+            // Widget sections keep the inflated row unfilled, so they get a new row above; a
+            // recycled row would still show the previous section's content.
             if (seccion.seccionTipo != Secciones.Widgets)
             {
                 relLayoutGrupo = view.FindViewById<RelativeLayout>(Resource.Id.relLayoutGrupoModulo);
                 relLayoutGrupo.SetBackgroundColor(Grupos.BackColor());
                 txtSeccionTitulo = view.FindViewById<TextView>(Resource.Id.txtModuloGrupoTitulo);
-                txtSeccionTitulo.Text = seccion.Nombre.Trim() ?? string.Empty;
+                txtSeccionTitulo.Text = seccion.Nombre?.Trim() ?? string.Empty;
                 imgSeccion = view.FindViewById<ImageView>(Resource.Id.imgModuloGrupo);
                 Color back;
                 // Expanded groups use the selected background, text style and icon variant;
@@ -82,11 +82,12 @@ namespace Binary.InHotel.UI.Droid.Adapters
                 relLayoutGrupo.SetBackgroundColor(back);
                 imgGrupoIndicador = view.FindViewById<ImageView>(Resource.Id.imgModuloIndicador);
 
-                // Sections with fichas show the light plus icon and the rest the light minus icon,
-                // as a sign of whether they can expand.
+                // Sections with fichas show the light plus icon (the dark one on their own row
+                // when expanded) and the rest the light minus icon, as a sign of whether they can
+                // expand.
                 if (seccion.Fichas != null && seccion.Fichas.Count > 0)
                 {
-                    imgGrupoIndicador.SetImageResource(Resource.Drawable.iconoExpandableMasClaro);
+                    imgGrupoIndicador.SetImageResource(isExpanded ? Resource.Drawable.iconoExpandableMas : Resource.Drawable.iconoExpandableMasClaro);
                 }
                 else
                 {
@@ -129,9 +130,6 @@ namespace Binary.InHotel.UI.Droid.Adapters
             {
                 txtSubseccionTitulo = view.FindViewById<TextView>(Resource.Id.txtModuloFichaTitulo);
                 txtSubseccionTitulo.Text = ficha.Nombre ?? string.Empty;
-                // Sets the indicator last assigned by GetGroupView, which may be another group's
-                // row.
-                imgGrupoIndicador.SetImageResource(Resource.Drawable.iconoExpandableMas);
             }
             return view;
         }
