@@ -47,10 +47,9 @@ namespace Binary.InHotel.UI.Droid.Clases
             {
                 photoArray = new Drawable[numImages];               // Array <= número de imágenes en la colección.
                 int posArray = 0;
-                // The loop runs up to numImages - 1. With three paths, slots 0 and 1 are filled
-                // and slot 2 stays null. With a single path, the array holds one null slot and the
-                // bundled images below are not used.
-                for (int ii = 0; ii < numImages-1; ii++)
+                // Every path fills its slot, so three paths give three images and a single path
+                // one; the bundled images below are not used.
+                for (int ii = 0; ii < numImages; ii++)
                 {
                     // Cargar un objeto drawable sacado del fichero.
                     photoArray[posArray] = Android.Graphics.Drawables.Drawable.CreateFromPath(imgRutaLocal[ii].Trim());
