@@ -61,8 +61,7 @@ namespace Binary.InHotel.UI.Droid.Fragments
 		#region Contructores
 		public Agenda(Android.Support.V4.App.FragmentManager frg, DateTime dt, Clases.Tipos.IncioOrigen origen)
 		{
-			// The instance survives configuration changes, so the fields and the cached view keep
-			// the selected week.
+			// The instance survives configuration changes, so the fields keep the selected week.
 			RetainInstance = true;
 			supportFragmentManager = frg;
 			fechaSelecciona = dt;
@@ -88,8 +87,10 @@ namespace Binary.InHotel.UI.Droid.Fragments
 			base.OnCreateView(inflater, container, savedInstanceState);
 
 			// Because RetainInstance is set, the fragment object survives recreation. The inflated
-			// view is reused, so the handlers are never attached twice.
-			if (view != null)
+			// view is reused while the same activity shows it, so the handlers are never attached
+			// twice; a new activity gets a new view and fragment manager, not the destroyed ones.
+			supportFragmentManager = FragmentManager;
+			if (view != null && context == Activity)
 				return view;
 
 			view = inflater.Inflate(Resource.Layout.Agenda, null);
@@ -423,9 +424,8 @@ namespace Binary.InHotel.UI.Droid.Fragments
 			}
 			catch (ArgumentException ex)
 			{
-				// This reads InnerException, so an ArgumentException without an inner exception
-				// throws here, inside the catch block.
-				Toast.MakeText(context, ex.InnerException.Message, ToastLength.Short).Show();
+				// The inner exception's message is shown when there is one.
+				Toast.MakeText(context, (ex.InnerException ?? ex).Message, ToastLength.Short).Show();
 			}
 			catch (Exception ex)
 			{
@@ -469,9 +469,10 @@ namespace Binary.InHotel.UI.Droid.Fragments
 			// chosen in SemanaMarquesinaConfiguar.
 			SemanaConfigurarDiasEstilos(txtView);
 
-			// eventoPos is a group index into the adapter just loaded for that day. It must be
-			// within the count of that day's events.
-			elstAgendaEventos.ExpandGroup(eventoPos);
+			// eventoPos is a group index into the adapter just loaded for that day. It is expanded
+			// only within the count of that day's events.
+			if (eventos != null && eventoPos < eventos.Count)
+				elstAgendaEventos.ExpandGroup(eventoPos);
 
 			elstAgendaEventos.SmoothScrollToPosition(eventoPos);
 		}
