@@ -66,7 +66,8 @@ namespace Binary.InHotel.UI.Droid.Fragments
         /// <summary>
         /// There is no parameterless constructor, so the fragment manager and section list set here
         /// exist only when the fragment is built in code. RetainInstance keeps this same instance,
-        /// with these fields, across activity configuration changes.
+        /// with these fields, across activity configuration changes; OnCreateView takes the
+        /// fragment manager again from the activity that shows it.
         /// </summary>
         public Home(Android.Support.V4.App.FragmentManager frg, List<SeccionMenu> secc)
         {
@@ -88,6 +89,7 @@ namespace Binary.InHotel.UI.Droid.Fragments
             // view, so later callbacks use the hosting activity.
             view = inflater.Inflate(Resource.Layout.tab_Home, null);
             context = (Activity)view.Context;
+            supportFragmentManager = FragmentManager;
             scroll = view.FindViewById<ScrollView>(Resource.Id.Home_Scroll);
 
             txtNombreHotel = view.FindViewById<TextView>(Resource.Id.Home_txtNombreHotel);
@@ -141,6 +143,8 @@ namespace Binary.InHotel.UI.Droid.Fragments
 
             imgGallery = view.FindViewById<Gallery>(Resource.Id.Home_galAdapter);
 
+            // Removing before adding keeps one handler on the same gallery across starts.
+            imgGallery.ItemSelected -= imgGallery_ItemSelected;
             imgGallery.ItemSelected += imgGallery_ItemSelected;
             var imgGalleryAdap = new ImageGalleryAdapter(context, null, Clases.Tipos.Secciones.Home, 0);
 
@@ -527,27 +531,30 @@ namespace Binary.InHotel.UI.Droid.Fragments
                 }
                 finally
                 {
-                    if (proximoEvento != null && proximoEvento.Entity != null)
+                    // The callbacks use this copy, since a later AgendaCargar clears the field
+                    // before they run.
+                    var evento = proximoEvento;
+                    if (evento != null && evento.Entity != null)
                     {
                         context.RunOnUiThread(
                             () =>
                             {
                                 txtAgendaProxEventoFecha.Text = Fechas.FechaDescripcionDia(context,
-                                    proximoEvento.FechaHora);
+                                    evento.FechaHora);
                             });
 
                         context.RunOnUiThread(
                             () =>
                             {
                                 txtAgendaProxEventoHora.Text =
-                                    Clases.Configuracion.Idioma.ObtenerFormatoHora(proximoEvento.FechaHora);
+                                    Clases.Configuracion.Idioma.ObtenerFormatoHora(evento.FechaHora);
                             });
 
                         context.RunOnUiThread(
-                            () => { txtAgendaProxEventoTitulo.Text = proximoEvento.Titulo ?? string.Empty; });
+                            () => { txtAgendaProxEventoTitulo.Text = evento.Titulo ?? string.Empty; });
 
                         context.RunOnUiThread(
-                            () => { txtAgendaProxEventoUbicacion.Text = proximoEvento.Lugar ?? string.Empty; });
+                            () => { txtAgendaProxEventoUbicacion.Text = evento.Lugar ?? string.Empty; });
                     }
                 }
             }).ConfigureAwait(false);
