@@ -242,7 +242,8 @@ namespace Android.Webkit
         public virtual void OnPageFinished(WebView view, string url) { }
     }
 
-    // Draws nothing: it keeps the URL and tells its client the page started and finished.
+    // Draws nothing: it keeps the URL and tells its client the page started and finished. As on Android,
+    // loading a page from a thread other than the UI thread throws.
     public class WebView : Android.Views.ViewGroup
     {
         WebViewClient cliente;
@@ -257,6 +258,9 @@ namespace Android.Webkit
 
         public void LoadUrl(string url)
         {
+            if (!Android.OS.Looper.Main.IsCurrent)
+                throw new Java.Lang.RuntimeException("java.lang.Throwable: A WebView method was called on thread '" + System.Threading.Thread.CurrentThread.Name
+                    + "'. All WebView methods must be called on the same thread.");
             Android.OS.Looper.Main.Post(() =>
             {
                 Url = url;

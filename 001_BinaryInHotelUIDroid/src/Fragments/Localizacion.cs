@@ -98,8 +98,8 @@ namespace Binary.InHotel.UI.Droid.Fragments
 
             MyWebView.Inicializar(webView, prgBar);
 
-            // The page load is requested from a thread-pool task rather than from the UI thread.
-            System.Threading.Tasks.Task.Run(() => { webView.LoadUrl(url); });
+            // The page load is requested on the UI thread, the only one a WebView accepts calls from.
+            webView.LoadUrl(url);
         }
 
         private void ErrorInfo()
