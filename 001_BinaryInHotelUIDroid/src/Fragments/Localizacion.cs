@@ -34,7 +34,8 @@ namespace Binary.InHotel.UI.Droid.Fragments
 
         /// <summary>
         /// RetainInstance keeps this instance across configuration changes. The view held in a
-        /// field lets OnCreateView return the same tree instead of inflating again.
+        /// field lets OnCreateView return the same tree instead of inflating again, while the
+        /// fragment stays with the activity that tree was inflated for.
         /// </summary>
         public Localizacion()
         {
@@ -46,8 +47,8 @@ namespace Binary.InHotel.UI.Droid.Fragments
             HasOptionsMenu = true;
             base.OnCreateView(inflater, container, savedInstanceState);
             // The already-inflated tree is reused, so the lookups below run only once per
-            // instance.
-            if (view != null)
+            // activity; a new activity, after a rotation, gets a tree of its own.
+            if (view != null && context == Activity)
             {
                 return view;
             }
@@ -79,8 +80,9 @@ namespace Binary.InHotel.UI.Droid.Fragments
         private void ConfigurarWebView()
         {
             // The URL is the map base identifier followed by the hotel's location string.
-            var url = Identificadores.IdUrlGoogleMaps + DataBase.Hotel.Localizacion();
-            if (url == null || url.Trim().Length == 0)
+            var localizacion = DataBase.Hotel.Localizacion();
+            var url = Identificadores.IdUrlGoogleMaps + localizacion;
+            if (localizacion == null || localizacion.Trim().Length == 0)
             {
                 ErrorInfo();
                 return;
