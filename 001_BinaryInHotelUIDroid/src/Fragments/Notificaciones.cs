@@ -56,6 +56,14 @@ namespace Binary.InHotel.UI.Droid.Fragments
             this.inicioOrigen = origen;
         }
 
+        /// <summary>
+        /// Used by the system to recreate the fragment, after the process was killed in the
+        /// background. This screen reads neither the fragment manager nor the origin.
+        /// </summary>
+        public Notificaciones() : this(null, IncioOrigen.MenuSuperior)
+        {
+        }
+
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             HasOptionsMenu = true;
