@@ -6,6 +6,7 @@ namespace Java.Lang
 {
     public interface ICharSequence
     {
+        ICharSequence SubSequenceFormatted(int start, int end);
     }
 
     public class Object : IDisposable

@@ -180,6 +180,8 @@ namespace Android.Text
     internal sealed class SpannedString : Java.Lang.Object, ISpanned
     {
         internal SpannedString(string text) { Value = text; }
+
+        public Java.Lang.ICharSequence SubSequenceFormatted(int start, int end) => new SpannedString(ToString().Substring(start, end - start));
     }
 
     public class Html : Java.Lang.Object

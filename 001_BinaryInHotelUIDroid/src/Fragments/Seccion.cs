@@ -227,9 +227,11 @@ namespace Binary.InHotel.UI.Droid.Fragments
 
             txtSeccionTitulo.TextFormatted = (Html.FromHtml(titulo));
             txtSeccionDescripcion.TextFormatted = (Html.FromHtml(descr));
-            // Assigning Text replaces the formatted HTML text with plain text, so markup spans in
-            // the description are lost; the trim removes surrounding whitespace and line breaks.
-            txtSeccionDescripcion.Text = txtSeccionDescripcion.Text.Trim();
+            // The trim removes surrounding whitespace and line breaks; the formatted HTML text is
+            // cut to the trimmed part, so markup spans in the description are kept.
+            string texto = txtSeccionDescripcion.Text;
+            int inicio = texto.Length - texto.TrimStart().Length;
+            txtSeccionDescripcion.TextFormatted = txtSeccionDescripcion.TextFormatted.SubSequenceFormatted(inicio, inicio + texto.Trim().Length);
         }
 
         public void CargarFichaElementos()
@@ -492,7 +494,7 @@ namespace Binary.InHotel.UI.Droid.Fragments
             ficha = DataBase.ObtenerFicha(idSubseccion);
 
             txtSeccionTitulo.TextFormatted = (Html.FromHtml(ficha.Nombre));
-            txtSeccionDescripcion.TextFormatted = (Html.FromHtml(ficha.Descripcion));
+            txtSeccionDescripcion.TextFormatted = (Html.FromHtml(ficha.Descripcion ?? string.Empty));
         }
 
         public void CargarFichaElementos()
