@@ -18,7 +18,7 @@ namespace Binary.InHotel.UI.Droid.Clases
             if (bitmap == null)
                 return global::Android.Graphics.Color.Transparent;
 
-            int redBucket = 0, greenBucket = 0, blueBucket = 0, alphaBucket = 0;
+            long redBucket = 0, greenBucket = 0, blueBucket = 0, alphaBucket = 0;
             bool hasAlphaBucket = bitmap.HasAlpha;
             // The buffer holds every pixel as an int. A 1000×1000 bitmap needs about 4 MB.
             int pixelCount = bitmap.Width * bitmap.Height;
@@ -30,8 +30,8 @@ namespace Binary.InHotel.UI.Droid.Clases
                 for (int x = 0, w = bitmap.Width; x < w; x++)
                 {
                     int color = pixels[x + y * w]; // Color is in ARGB format
-                    // Sums are int. A white image overflows a channel sum beyond about 8.4 million
-                    // pixels, roughly 2900×2900. A zero-size bitmap divides by zero below.
+                    // Sums are long, so no channel sum overflows, whatever the bitmap's size. A
+                    // zero-size bitmap divides by zero below.
                     redBucket += (color >> 16) & 0xFF; // Color.red
                     greenBucket += (color >> 8) & 0xFF; // Color.greed
                     blueBucket += (color & 0xFF); // Color.blue
@@ -42,10 +42,10 @@ namespace Binary.InHotel.UI.Droid.Clases
 
             // Without an alpha channel the result is opaque (255).
             return global::Android.Graphics.Color.Argb(
-                hasAlphaBucket ? (alphaBucket / pixelCount) : 255,
-                redBucket / pixelCount,
-                greenBucket / pixelCount,
-                blueBucket / pixelCount);
+                hasAlphaBucket ? (int)(alphaBucket / pixelCount) : 255,
+                (int)(redBucket / pixelCount),
+                (int)(greenBucket / pixelCount),
+                (int)(blueBucket / pixelCount));
         }
         #endregion COLORS
     }

@@ -123,8 +123,8 @@ namespace Binary.InHotel.UI.Droid.Fragments
                 Youtube = new Social(RedesSociales.Web, url);
 
                 var ft = FragmentManager.BeginTransaction();
-                ft.Replace(Resource.Id.content_frame, Youtube);
                 ft.SetCustomAnimations(Resource.Animation.abc_slide_in_bottom, Android.Resource.Animation.FadeOut);
+                ft.Replace(Resource.Id.content_frame, Youtube);
                 ft.AddToBackStack(null);
                 ft.Commit();
 
