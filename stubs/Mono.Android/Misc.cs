@@ -180,6 +180,8 @@ namespace Android.Text
     internal sealed class SpannedString : Java.Lang.Object, ISpanned
     {
         internal SpannedString(string text) { Value = text; }
+
+        public Java.Lang.ICharSequence SubSequenceFormatted(int start, int end) => new SpannedString(ToString().Substring(start, end - start));
     }
 
     public class Html : Java.Lang.Object
@@ -242,7 +244,8 @@ namespace Android.Webkit
         public virtual void OnPageFinished(WebView view, string url) { }
     }
 
-    // Draws nothing: it keeps the URL and tells its client the page started and finished.
+    // Draws nothing: it keeps the URL and tells its client the page started and finished. As on Android,
+    // loading a page from a thread other than the UI thread throws.
     public class WebView : Android.Views.ViewGroup
     {
         WebViewClient cliente;
@@ -257,6 +260,9 @@ namespace Android.Webkit
 
         public void LoadUrl(string url)
         {
+            if (!Android.OS.Looper.Main.IsCurrent)
+                throw new Java.Lang.RuntimeException("java.lang.Throwable: A WebView method was called on thread '" + System.Threading.Thread.CurrentThread.Name
+                    + "'. All WebView methods must be called on the same thread.");
             Android.OS.Looper.Main.Post(() =>
             {
                 Url = url;
