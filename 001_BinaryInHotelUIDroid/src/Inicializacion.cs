@@ -49,11 +49,18 @@ namespace Binary.InHotel.UI.Droid
                 }
                 string titulo = Idioma.GetResourceString(this, Resource.String.Bienvenido);
                 string mensaje = Idioma.GetResourceString(this, Resource.String.CargandoDatos);
-                // The dialog is disposed when the download ends, whether it succeeds or throws, so
+                // The dialog is dismissed when the download ends, whether it succeeds or throws, so
                 // it never stays on screen over the error message.
-                using (var dialogo = ProgressDialog.Show(this, mensaje, titulo, true))
+                using (var dialogo = ProgressDialog.Show(this, titulo, mensaje, true))
                 {
-                    await Clases.Datos.DataBase.CargarDatosAsync();
+                    try
+                    {
+                        await Clases.Datos.DataBase.CargarDatosAsync();
+                    }
+                    finally
+                    {
+                        dialogo.Dismiss();
+                    }
                 }
                 Clases.Configuracion.Idioma.Guardar(Clases.Idiomas.IdiomaPredeterminadoAplicacion());
 

@@ -25,12 +25,17 @@ namespace BinaryInHotel.Tests
         }
 
         [Fact]
-        public void FirstStart_WithoutNetwork_ShowsTheNoInternetMessage_WhoseButtonClosesTheApp()
+        public void FirstStart_WithoutNetwork_ShowsTheNoInternetMessage_WhoseButtonClosesTheApp_AndAFailedDownloadLeavesNoLoadingDialog()
         {
             string salida = PhoneRun.Run("--offline", "button positive");
 
             Assert.Contains("Compruebe su conexión a Internet", salida);
             Assert.Contains("(app closed)", salida.After("button positive"));
+
+            // With no backend the download fails: once its error is closed, no loading dialog is left.
+            string sinServidor = PhoneRun.Run("--port 1", "back");
+            Assert.Contains("dialog: \"Error\"", sinServidor);
+            Assert.DoesNotContain("dialog:", sinServidor.After("back"));
         }
     }
 }
