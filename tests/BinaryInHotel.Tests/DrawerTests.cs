@@ -13,7 +13,9 @@ namespace BinaryInHotel.Tests
         [Fact]
         public void Drawer_ListsTheHotelsGroups_AndEachSocialButtonOpensItsNetwork()
         {
-            string salida = PhoneRun.Run("--locale es-ES", "drawer open", "tap ibtnFacebook", "menu home", "tap ibtnTwitter", "menu home", "drawer close");
+            // A card chosen in the drawer first: that choice is not taken again when the drawer closes later.
+            string salida = PhoneRun.Run("--locale es-ES", "drawer open", "child left_drawer 3 0",
+                "drawer open", "tap ibtnFacebook", "menu home", "tap ibtnTwitter", "menu home", "drawer close");
 
             string abierto = salida.After("drawer open");
             Assert.DoesNotContain("menu:", abierto);
