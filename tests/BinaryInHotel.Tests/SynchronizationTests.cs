@@ -48,6 +48,8 @@ namespace BinaryInHotel.Tests
             var secciones = servicio.Queries.TraerSecciones().ToList();
             Assert.Equal("Zimmer", secciones[0].Nombre);
             Assert.Contains(secciones[0].Fichas, f => f.Id == "fic-doble");
+            var habitaciones = Binary.InHotel.UI.Droid.Clases.Datos.DataBase.ObtenerSubsecciones(Binary.InHotel.UI.Droid.Clases.Tipos.Secciones.Habitaciones);
+            Assert.Equal(new[] { "fic-doble", "fic-suite" }, habitaciones.Select(f => f.Id));
 
             var eventos = servicio.Queries.TraerEventos(DateTime.Today.AddDays(2)).ToList();
             Assert.Equal(new[] { "eve-2", "eve-3" }, eventos.Select(e => e.Id));

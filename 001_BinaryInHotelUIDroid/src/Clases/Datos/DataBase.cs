@@ -148,7 +148,7 @@ namespace Binary.InHotel.UI.Droid.Clases.Datos
 
                 if (_hotel != null)
                 {
-                    WebUrl = _hotel.UrlWeb ?? string.Empty;
+                    WebUrl = (_hotel.UrlWeb ?? string.Empty).Trim();
 
                     if (WebUrl.Length > 0 && !WebUrl.StartsWith("http://") && !WebUrl.StartsWith("https://"))
                         WebUrl = "http://" + WebUrl;
@@ -420,11 +420,12 @@ namespace Binary.InHotel.UI.Droid.Clases.Datos
 
         public static List<Ficha> ObtenerSubsecciones(Tipos.Secciones secc)
         {
-            // The returned category is discarded, and every sheet is returned whatever section is
-            // asked for.
-            ObtenerTipoCategoria(secc);
+            // Only the sheets of the sections of the asked category are returned.
+            var categoria = ObtenerTipoCategoria(secc);
 
-            List<Ficha> fichas = ServiceLocatorHelper.TraerServiceLocator().SynchronizationService.Queries.TraerFichas().ToList();
+            var queries = ServiceLocatorHelper.TraerServiceLocator().SynchronizationService.Queries;
+            List<string> secciones = queries.TraerSecciones().Where(s => s.TipoIcono == categoria).Select(s => s.Id).ToList();
+            List<Ficha> fichas = queries.TraerFichas().Where(f => secciones.Contains(f.HotelSeccionId)).ToList();
             return fichas;
         }
 
