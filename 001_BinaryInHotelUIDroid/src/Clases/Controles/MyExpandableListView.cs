@@ -69,9 +69,9 @@ namespace Binary.InHotel.UI.Droid.Clases.Controles
 
             int listWidth = View.MeasureSpec.MakeMeasureSpec(eListView.Width, MeasureSpecMode.AtMost);
 
-            for (int i = 0; i < eListView.Adapter.Count; i++)
+            for (int i = 0; i < eListView.ExpandableListAdapter.GroupCount; i++)
             {
-                View viewEsc = eListView.Adapter.GetView(i, null, eListView);
+                View viewEsc = eListView.ExpandableListAdapter.GetGroupView(i, eListView.IsGroupExpanded(i), null, eListView);
 
                 viewEsc.LayoutParameters = new ViewGroup.LayoutParams(0, 0);
 
@@ -80,9 +80,9 @@ namespace Binary.InHotel.UI.Droid.Clases.Controles
                 totalHeight += viewEsc.MeasuredHeight;
 
                 // The state is read before a toggle, so children are counted for the group that
-                // will end up open. That is either the selected group when it is closed now and
-                // about to open, or the others when the selected one is open.
-                if ((eListView.IsGroupExpanded(grupoSel) && i != grupoSel) || (!eListView.IsGroupExpanded(i) && i == grupoSel))
+                // will end up open: the selected group when it is closed now and about to open.
+                // When it is open it is about to close, and the others are closed, so none is.
+                if (!eListView.IsGroupExpanded(i) && i == grupoSel)
                 {
                     for (int ii = 0; ii < eListView.ExpandableListAdapter.GetChildrenCount(i); ii++)
                     {
