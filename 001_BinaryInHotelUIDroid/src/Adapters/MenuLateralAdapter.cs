@@ -283,13 +283,7 @@ namespace Binary.InHotel.UI.Droid.Adapters
                 txtSubseccionTitulo = view.FindViewById<TextView>(Resource.Id.menuLateralSubseccionTitulo);
                 txtSubseccionTitulo.Text = ficha.Nombre ?? string.Empty;
 
-                // This changes the indicator of whichever group view was bound last, which is not
-                // necessarily this child's group.
-                this.imgGrupoIndicador.SetImageResource(Resource.Drawable.p_menu_relativolayout_grupo_indicador_arriba);
-            }
-            else
-            {
-                this.imgGrupoIndicador.SetImageResource(Resource.Drawable.p_menu_relativolayout_grupo_indicador);
+                // The group's indicator is set by its own group view, from its expanded state.
             }
 
             return view;

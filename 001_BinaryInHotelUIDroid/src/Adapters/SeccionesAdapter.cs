@@ -90,12 +90,12 @@ namespace Binary.InHotel.UI.Droid.Adapters
 
                 imgElementoGrupoIndicador = view.FindViewById<ImageView>(Resource.Id.grupoIndicador);
 
-                // Only groups with subelements show the expand indicator, which always points
-                // forward.
+                // Only groups with subelements show the expand indicator, which points up while the
+                // group is expanded and forward otherwise.
                 if (fs.Subelementos != null && fs.Subelementos.Count > 0)
                 {
                     this.imgElementoGrupoIndicador.Visibility = ViewStates.Visible;
-                    this.imgElementoGrupoIndicador.SetImageResource(Resource.Drawable.p_menu_relativolayout_grupo_indicador_delante);
+                    this.imgElementoGrupoIndicador.SetImageResource(isExpanded ? Resource.Drawable.p_menu_relativolayout_grupo_indicador_arriba : Resource.Drawable.p_menu_relativolayout_grupo_indicador_delante);
                 }else
                 {
                     this.imgElementoGrupoIndicador.Visibility = ViewStates.Invisible;
@@ -178,11 +178,6 @@ namespace Binary.InHotel.UI.Droid.Adapters
                             // Subelement names are HTML and are rendered with formatting.
                             txtSubelemento.TextFormatted = Html.FromHtml(fse.Nombre);
                         }
-
-                        // This acts on the indicator field from the last group view built, which
-                        // may belong to another group. It is null if no group view with a non-null
-                        // element was built first.
-                        imgElementoGrupoIndicador.SetImageResource(Resource.Drawable.p_menu_relativolayout_grupo_indicador_arriba);
 
                     }
                 }
