@@ -35,8 +35,8 @@ namespace Binary.InHotel.UI.Droid.Activities
         #region Atributos
 
         /// <summary>
-        /// Replaced by the live activity in RegisterWithGCM; until OnCreate runs this holds an
-        /// instance the framework never started.
+        /// Replaced by the live activity in RegisterWithGCM; until OnCreate runs, and again once
+        /// that activity is destroyed, this holds an instance the framework never started.
         /// </summary>
         public static MainActivity instance = new MainActivity();
 
@@ -216,6 +216,16 @@ namespace Binary.InHotel.UI.Droid.Activities
                 return;
             }
             Sincronizar();
+        }
+
+        protected override void OnDestroy()
+        {
+            base.OnDestroy();
+            // The destroyed activity and its views are not kept alive by the static field.
+            if (instance == this)
+            {
+                instance = new MainActivity();
+            }
         }
 
         protected override void OnPostCreate(Bundle savedInstanceState)
@@ -697,14 +707,14 @@ namespace Binary.InHotel.UI.Droid.Activities
                 return;
             }
 
+            // The flag is set before the task starts, so a second OnStop before it runs does not
+            // start another load.
+            llamarSincronizar = false;
+
             Task.Factory.StartNew(() =>
             {
                 try
                 {
-                    // The flag is set inside the task, so two quick OnStop calls can both get past
-                    // the check above before either sets it.
-                    llamarSincronizar = false;
-
                     // Loads data off the UI thread; errors are shown as a toast on the UI thread
                     // because a background thread cannot touch views.
                     Clases.Datos.DataBase.CargarDatos();

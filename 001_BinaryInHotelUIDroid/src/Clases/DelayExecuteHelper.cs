@@ -66,8 +66,8 @@ namespace Binary.InHotel.UI.Droid.Clases
         {
             if (cancelTokenSource != null)
             {
-                // Disposed without cancelling, so an already scheduled continuation can still run
-                // after Dispose.
+                // Cancelled before it is disposed, so a pending action does not run after Dispose.
+                cancelTokenSource.Cancel();
                 cancelTokenSource.Dispose();
             }
             cancelTokenSource = null;
