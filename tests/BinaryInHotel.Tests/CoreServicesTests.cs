@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using Binary.InHotel.Core.IoC;
 using Binary.InHotel.Core.Services;
@@ -46,7 +47,9 @@ namespace BinaryInHotel.Tests
             Assert.Equal(new DateTime(1900, 1, 1), configuracion.HoraUltimaSincronizacion);
 
             configuracion.IdiomaSeleccionado = "de-DE";
+            configuracion.UserPassword = "clave-secreta";
             configuracion.GuardarConfiguracion();
+            Assert.DoesNotContain("clave-secreta", File.ReadAllText(configuracion.ConfigurationFilePath));
             var leida = locator.XmlSerializerService.DeserializeXml<ConfigurationService>(configuracion.ConfigurationFilePath);
 
             Assert.Equal("de-DE", leida.IdiomaSeleccionado);

@@ -183,8 +183,9 @@ namespace Binary.InHotel.Core.Services
         public string UserName { get; set; }
 
         /// <summary>
-        /// Obtiene o asigna la contraseña del usuario.
+        /// Obtiene o asigna la contraseña del usuario. Solo se guarda en memoria, nunca en el archivo de configuración.
         /// </summary>
+        [XmlIgnore]
         public string UserPassword { get; set; }
 
         /// <summary>
@@ -374,7 +375,8 @@ namespace Binary.InHotel.Core.Services
             {
                 // XmlSerializer fills public read/write properties, so setters run on load and
                 // dates below 1900 are clamped again. XmlIgnore members are recomputed from the
-                // static paths instead.
+                // static paths instead, and UserPassword, never written, stays null (an older file's
+                // UserPassword element is skipped).
                 configuracion = xmlService.DeserializeXml<ConfigurationService>(configurationFilePath);
             }
             else
@@ -408,7 +410,7 @@ namespace Binary.InHotel.Core.Services
                 throw new NullReferenceException("No se ha asignado el ServiceLocator.");
             }
 
-            // Every public settable property is written, including UserPassword.
+            // Every public settable property is written except UserPassword, which is kept only in memory.
             serviceLocator.XmlSerializerService.SerializeXml<ConfigurationService>(configuracionGuardar, configurationFilePath);
         }
     }
