@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -52,6 +53,16 @@ namespace BinaryInHotel.Tests
             var eventos = servicio.Queries.TraerEventos(DateTime.Today.AddDays(2)).ToList();
             Assert.Equal(new[] { "eve-2", "eve-3" }, eventos.Select(e => e.Id));
             Assert.All(eventos, e => Assert.Equal("de-DE", e.IdiomaId));
+
+            // Stepping to the next event or experience passes each once, also where two share a time.
+            var pasos = new List<string>();
+            for (var e = servicio.Queries.TraerEventoSiguiente(DateTime.Today); e.Id != "" && pasos.Count < 12; e = servicio.Queries.TraerEventoSiguiente(e))
+                pasos.Add(e.Id);
+            Assert.Equal(new[] { "eve-6", "eve-1", "eve-2", "eve-3", "eve-4", "eve-5", "eve-7", "eve-8", "eve-11", "eve-9", "eve-10" }, pasos);
+            pasos.Clear();
+            for (var x = servicio.Queries.TraerExperiencia("exp-1"); x != null && pasos.Count < 6; x = servicio.Queries.TraerExperienciaSiguiente(x))
+                pasos.Add(x.Id);
+            Assert.Equal(new[] { "exp-1", "exp-6", "exp-2", "exp-3" }, pasos);
         }
 
         [Fact]

@@ -53,9 +53,12 @@ namespace Binary.InHotel.Core.Azure
 
             string codigoIdioma = TraerCodigoIdioma();
 
-            // The event passed in is excluded by Id rather than by time, so another event at the
-            // same FechaHora still counts as the next one. Ties keep the store's order.
-            var r = _mobileService.Eventos.Where(e => e.Id != evento.Id && e.FechaHora >= evento.FechaHora).OrderBy(e => e.FechaHora).FirstOrDefault();
+            // Events at the same FechaHora are taken in Id order, so another event at the same
+            // FechaHora counts as the next one only when its Id comes after, and stepping passes
+            // each event once.
+            var r = _mobileService.Eventos.Where(e => e.FechaHora >= evento.FechaHora).ToEnumerable()
+                .Where(e => e.FechaHora > evento.FechaHora || string.CompareOrdinal(e.Id, evento.Id) > 0)
+                .OrderBy(e => e.FechaHora).ThenBy(e => e.Id, StringComparer.Ordinal).FirstOrDefault();
             // When no later event exists the id falls back to the empty string, so the
             // localization lookup still runs, and the result is built from a null record and
             // whatever that lookup returns.
@@ -249,10 +252,12 @@ namespace Binary.InHotel.Core.Azure
             //Obtenermos el idioma
             var codigoIdioma = TraerCodigoIdioma();
 
-            // Same rule as for the next event: exclude by Id, take the earliest Fecha at or after
-            // the current one. This returns the raw record with no localization, and an unapproved
+            // Same rule as for the next event: the earliest Fecha at or after the current one, ties
+            // taken in Id order. This returns the raw record with no localization, and an unapproved
             // experience can also be returned.
-            var r = _mobileService.Experiencias.Where(e => e.Id != experiencia.Id && e.Fecha >= experiencia.Fecha).OrderBy(e => e.Fecha).FirstOrDefault();
+            var r = _mobileService.Experiencias.Where(e => e.Fecha >= experiencia.Fecha).ToEnumerable()
+                .Where(e => e.Fecha > experiencia.Fecha || string.CompareOrdinal(e.Id, experiencia.Id) > 0)
+                .OrderBy(e => e.Fecha).ThenBy(e => e.Id, StringComparer.Ordinal).FirstOrDefault();
 
             return r;
         }
