@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Binary.InHotel.Core.Database;
 using Binary.InHotel.Core.IoC;
 using Binary.InHotel.Core.Services;
 using Xunit;
@@ -54,6 +56,35 @@ namespace BinaryInHotel.Tests
 
             Assert.Equal("de-DE", leida.IdiomaSeleccionado);
             Assert.Equal(new DateTime(1900, 1, 1), leida.HoraUltimaSincronizacion);
+        }
+
+        class Maestro : Entity, IMasterEntity
+        {
+            public IEnumerable<IEntity> DetailsToSave() => new IEntity[0];
+            public IEnumerable<IEntity> DetailsToDelete() => new IEntity[0];
+        }
+
+        class Detalle : Entity, IDetailEntity
+        {
+            public void SetForeignKey(IMasterEntity masterEntity) { }
+        }
+
+        [Fact]
+        public void DetailCollection_ClearKeepsTheDetailsForDeletion_AndMarksTheMasterChanged()
+        {
+            var maestro = new Maestro();
+            var detalles = new[] { new Detalle(), new Detalle() };
+            var coleccion = new DetailCollection<Detalle>(maestro, detalles);
+            Assert.False(maestro.HasChanges);
+
+            coleccion.Clear();
+            Assert.True(maestro.HasChanges);
+            Assert.Equal(detalles, coleccion.DeletedEntities);
+
+            // A cleared detail no longer marks the master changed.
+            maestro.HasChanges = false;
+            detalles[0].Id = "cambiado";
+            Assert.False(maestro.HasChanges);
         }
 
         [Fact]

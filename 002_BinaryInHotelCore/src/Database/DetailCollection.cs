@@ -72,8 +72,8 @@ namespace Binary.InHotel.Core.Database
         }
 
 		/// <summary>
-		/// Move and Reset are not handled, so Clear does not record deletions or unhook item
-		/// events.
+		/// Move and Reset are not handled here; Clear records and unhooks its items in ClearItems,
+		/// since its Reset carries no old items.
 		/// </summary>
 		protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
 		{
@@ -110,6 +110,22 @@ namespace Binary.InHotel.Core.Database
 					SetDetailForeignKey(newItems.OfType<T>());
 					entity.HasChanges = true;
 					break;
+			}
+		}
+
+		/// <summary>
+		/// Clear counts as removing every item: they are kept for deletion and the master is marked changed.
+		/// </summary>
+		protected override void ClearItems()
+		{
+			List<T> oldItems = this.Items.ToList();
+			base.ClearItems();
+
+			RemoveEvents(oldItems);
+			this.deletedsDetails.AddRange(oldItems);
+			if (oldItems.Count > 0)
+			{
+				this.MasterEntity.HasChanges = true;
 			}
 		}
 
