@@ -66,6 +66,15 @@ namespace BinaryInHotel.Tests
         }
 
         [Fact]
+        public void HttpService_PostsWithARequestHeaderAndAContentHeader()
+        {
+            var cabeceras = new Dictionary<string, string> { { "Authorization", "Bearer prueba" }, { "Content-Type", "application/json" } };
+            string url = Environment.GetEnvironmentVariable("BINARYINHOTEL_BACKEND_URL") + "/api/updatetags/prueba";
+
+            Assert.Equal("", CoreLocator.Get().HttpService.PostResponseString(new Uri(url), "[\"es-ES\"]", null, cabeceras));
+        }
+
+        [Fact]
         public async Task SynchronizeAsync_FailsForAnUnknownOrMissingHotel_AndKeepsTheLastSyncTime()
         {
             var configuracion = CoreLocator.Get().ConfigurationService;

@@ -77,9 +77,15 @@ namespace Binary.InHotel.Core.Services
                 {
                     foreach (KeyValuePair<string, string> header in headers)
                     {
-                        // These headers go on the content, not the request. An existing one such
+                        // Request headers, such as Authorization, go on the request. The request
+                        // refuses content headers, which go on the content: an existing one such
                         // as Content-Type is removed first so the caller's value replaces it
                         // instead of adding a second value.
+                        if (httpClient.DefaultRequestHeaders.TryAddWithoutValidation(header.Key, header.Value))
+                        {
+                            continue;
+                        }
+
                         if (stringContent.Headers.Contains(header.Key))
                         {
                             stringContent.Headers.Remove(header.Key);
