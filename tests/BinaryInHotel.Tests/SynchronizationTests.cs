@@ -80,8 +80,18 @@ namespace BinaryInHotel.Tests
             var configuracion = CoreLocator.Get().ConfigurationService;
             var servicio = await SynchronizationService.GetSynchronizationServiceAsync();
             var hora = configuracion.HoraUltimaSincronizacion;
+            // An image that can't be saved (here a folder in its place) fails the sync as well.
+            string imagen = Path.Combine(configuracion.ImagesPath, "suite.png");
+            Directory.CreateDirectory(configuracion.ImagesPath);
+            File.Delete(imagen);
+            Directory.CreateDirectory(imagen);
             try
             {
+                configuracion.IdentificadorHotel = IdHotel;
+                var fallo = await Assert.ThrowsAsync<AggregateException>(() => servicio.SynchronizeAsync());
+                Assert.IsType<UnauthorizedAccessException>(fallo.InnerException);
+                Assert.Equal(hora, configuracion.HoraUltimaSincronizacion);
+
                 configuracion.IdentificadorHotel = "otro-hotel";
                 var error = await Assert.ThrowsAnyAsync<InvalidOperationException>(() => servicio.SynchronizeAsync());
                 Assert.Contains("404", error.Message);
@@ -93,6 +103,7 @@ namespace BinaryInHotel.Tests
             finally
             {
                 configuracion.IdentificadorHotel = IdHotel;
+                Directory.Delete(imagen);
             }
         }
     }

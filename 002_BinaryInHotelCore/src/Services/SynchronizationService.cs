@@ -278,7 +278,7 @@ namespace Binary.InHotel.Core.Services
             CrearDirectorioImagenes();
 
             await taskImagenes.ConfigureAwait(continueOnCapturedContext: false);
-            DescargarImagenesAsync().ConfigureAwait(continueOnCapturedContext: false);
+            await DescargarImagenesAsync().ConfigureAwait(continueOnCapturedContext: false);
 
             await taskImagenesHotelInicio.ConfigureAwait(continueOnCapturedContext: false);
 
@@ -391,10 +391,11 @@ namespace Binary.InHotel.Core.Services
         public static async Task<SynchronizationService> GetSynchronizationServiceAsync()
         {
             // The single instance is created and initialized on the first call. Later calls, from
-            // any thread, wait for that initialization and return that same instance.
+            // any thread, wait for that initialization and return that same instance; after a
+            // failed initialization the next call starts a new one.
             lock (bloqueo)
             {
-                if (uniqueInstance == null)
+                if (uniqueInstance == null || inicializacion.IsFaulted)
                 {
                     uniqueInstance = new SynchronizationService();
                     inicializacion = uniqueInstance.InitializeServiceAsync();
