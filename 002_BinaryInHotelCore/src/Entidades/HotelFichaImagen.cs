@@ -115,9 +115,10 @@ namespace Binary.InHotel.Core.Entidades
                     return;
                 }
 
-                // Changing the image Id does not clear an image that was already loaded, so Imagen
-                // keeps returning the earlier image.
+                // Changing the image Id clears an image that was already loaded, so Imagen loads
+                // the new one on its next read.
                 this._hotelImagenId = value;
+                this._imagen = null;
                 this.OnPropertyChanged(this, nameof(HotelImagenId));
             }
         }
