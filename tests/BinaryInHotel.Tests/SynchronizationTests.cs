@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -54,6 +55,25 @@ namespace BinaryInHotel.Tests
             var eventos = servicio.Queries.TraerEventos(DateTime.Today.AddDays(2)).ToList();
             Assert.Equal(new[] { "eve-2", "eve-3" }, eventos.Select(e => e.Id));
             Assert.All(eventos, e => Assert.Equal("de-DE", e.IdiomaId));
+
+            // Stepping to the next event or experience passes each once, also where two share a time.
+            var pasos = new List<string>();
+            for (var e = servicio.Queries.TraerEventoSiguiente(DateTime.Today); e.Id != "" && pasos.Count < 12; e = servicio.Queries.TraerEventoSiguiente(e))
+                pasos.Add(e.Id);
+            Assert.Equal(new[] { "eve-6", "eve-1", "eve-2", "eve-3", "eve-4", "eve-5", "eve-7", "eve-8", "eve-11", "eve-9", "eve-10" }, pasos);
+            pasos.Clear();
+            for (var x = servicio.Queries.TraerExperiencia("exp-1"); x != null && pasos.Count < 6; x = servicio.Queries.TraerExperienciaSiguiente(x))
+                pasos.Add(x.Id);
+            Assert.Equal(new[] { "exp-1", "exp-6", "exp-2", "exp-3" }, pasos);
+        }
+
+        [Fact]
+        public void HttpService_PostsWithARequestHeaderAndAContentHeader()
+        {
+            var cabeceras = new Dictionary<string, string> { { "Authorization", "Bearer prueba" }, { "Content-Type", "application/json" } };
+            string url = Environment.GetEnvironmentVariable("BINARYINHOTEL_BACKEND_URL") + "/api/updatetags/prueba";
+
+            Assert.Equal("", CoreLocator.Get().HttpService.PostResponseString(new Uri(url), "[\"es-ES\"]", null, cabeceras));
         }
 
         [Fact]
@@ -62,8 +82,18 @@ namespace BinaryInHotel.Tests
             var configuracion = CoreLocator.Get().ConfigurationService;
             var servicio = await SynchronizationService.GetSynchronizationServiceAsync();
             var hora = configuracion.HoraUltimaSincronizacion;
+            // An image that can't be saved (here a folder in its place) fails the sync as well.
+            string imagen = Path.Combine(configuracion.ImagesPath, "suite.png");
+            Directory.CreateDirectory(configuracion.ImagesPath);
+            File.Delete(imagen);
+            Directory.CreateDirectory(imagen);
             try
             {
+                configuracion.IdentificadorHotel = IdHotel;
+                var fallo = await Assert.ThrowsAsync<AggregateException>(() => servicio.SynchronizeAsync());
+                Assert.IsType<UnauthorizedAccessException>(fallo.InnerException);
+                Assert.Equal(hora, configuracion.HoraUltimaSincronizacion);
+
                 configuracion.IdentificadorHotel = "otro-hotel";
                 var error = await Assert.ThrowsAnyAsync<InvalidOperationException>(() => servicio.SynchronizeAsync());
                 Assert.Contains("404", error.Message);
@@ -75,6 +105,7 @@ namespace BinaryInHotel.Tests
             finally
             {
                 configuracion.IdentificadorHotel = IdHotel;
+                Directory.Delete(imagen);
             }
         }
     }
