@@ -15,8 +15,8 @@ namespace Binary.InHotel.UI.Droid.Clases.Diseño.Tema.Home
             // The dark grey is used when the theme matches none of the branches below, and it is
             // also the colour for Azul.
             Color col = new Color(16, 16, 16);
-            // This reads the hotel record; with none stored yet the dark grey stays.
-            var theme = DataBase.Hotel.InformacionHotel()?.Tema;
+            // This reads the hotel record, so it throws if InformacionHotel returns null.
+            var theme = DataBase.Hotel.InformacionHotel().Tema;
             if (theme == TemaAplicacion.Principal)
                 col = new Color(0, 57, 123);
             else if (theme == TemaAplicacion.Azul)
