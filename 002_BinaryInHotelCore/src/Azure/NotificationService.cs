@@ -39,8 +39,6 @@ namespace Binary.InHotel.Core.Azure
         /// </summary>
         public async Task RegisterAsync(string registrationId)
         {
-            var settingService = ServiceLocator.GetServiceLocator().ConfigurationService;
-
             var templates = new JObject {
                 { "genericMessage", new JObject {
                     {"body", _pushClient.DefaultBodyTemplate}
@@ -53,7 +51,6 @@ namespace Binary.InHotel.Core.Azure
         public async Task RegisterAsync(string registrationId, JObject templates)
         {
             var serviceLocator = ServiceLocator.GetServiceLocator();
-            var settingService = serviceLocator.ConfigurationService;
             var log = serviceLocator.LoggingService;
             var logTag = string.Format("{0}.{1}", "NotificationService", "RegisterAsync");
 

@@ -238,9 +238,6 @@ namespace Binary.InHotel.Core.Azure
 
         public HotelExperiencia TraerExperiencia(string idExperiencia)
         {
-            //Obtenermos el idioma
-            var codigoIdioma = TraerCodigoIdioma();
-
             return _mobileService.Experiencias.Where(e => e.Id == idExperiencia).FirstOrDefault();
         }
 
@@ -249,17 +246,12 @@ namespace Binary.InHotel.Core.Azure
             if (experiencia == null)
                 throw new ArgumentNullException("experiencia", "experiencia is null.");
 
-            //Obtenermos el idioma
-            var codigoIdioma = TraerCodigoIdioma();
-
             // Same rule as for the next event: the earliest Fecha at or after the current one, ties
             // taken in Id order. This returns the raw record with no localization, and an unapproved
             // experience can also be returned.
-            var r = _mobileService.Experiencias.Where(e => e.Fecha >= experiencia.Fecha).ToEnumerable()
+            return _mobileService.Experiencias.Where(e => e.Fecha >= experiencia.Fecha).ToEnumerable()
                 .Where(e => e.Fecha > experiencia.Fecha || string.CompareOrdinal(e.Id, experiencia.Id) > 0)
                 .OrderBy(e => e.Fecha).ThenBy(e => e.Id, StringComparer.Ordinal).FirstOrDefault();
-
-            return r;
         }
 
         public IEnumerable<HotelExperiencia> TraerExperiencias(int cantidadTraer = 0)
@@ -283,9 +275,6 @@ namespace Binary.InHotel.Core.Azure
 
         public IEnumerable<HotelExperiencia> TraerExperiencias(DateTime desdeFecha, DateTime hastaFecha, int cantidadTraer = 0)
         {
-            //Obtenermos el idioma
-            var codigoIdioma = TraerCodigoIdioma();
-
             // Both ends of the range are inclusive. The results come newest first, so a positive
             // cantidadTraer keeps the latest ones.
             IMobileServiceTableQuery<HotelExperiencia> query = _mobileService.Experiencias
@@ -300,8 +289,6 @@ namespace Binary.InHotel.Core.Azure
 
         public IEnumerable<HotelExperiencia> BuscarExperiencias(string busquedaTodosLoscampos, int cantidadTraer = 0)
         {
-            var codigoIdioma = TraerCodigoIdioma();
-
             var query = _mobileService.Experiencias
                 .Where(e => e.Id.Contains(busquedaTodosLoscampos) || e.NombreCliente.Contains(busquedaTodosLoscampos) || e.Comentario.Contains(busquedaTodosLoscampos))
                 .OrderByDescending(e => e.Fecha);

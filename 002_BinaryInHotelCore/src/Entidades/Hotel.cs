@@ -316,7 +316,7 @@ namespace Binary.InHotel.Core.Entidades
         private async Task CargarImagenesInformacionAsync()
         {
             var imagenes = await TraerImagenesInformacionAsync();
-            EstableceInformacionInicio(imagenes);
+            EstableceImagenesInformacion(imagenes);
         }
         private async Task<IEnumerable<HotelImagenInformacion>> TraerImagenesInformacionAsync()
         {
@@ -325,7 +325,7 @@ namespace Binary.InHotel.Core.Entidades
                 .OrderBy(e => e.Orden)
                 .ToListAsync();
         }
-        private void EstableceInformacionInicio(IEnumerable<HotelImagenInformacion> imagenes)
+        private void EstableceImagenesInformacion(IEnumerable<HotelImagenInformacion> imagenes)
         {
             _informacionImagenes = imagenes.ToList();
         }

@@ -108,9 +108,7 @@ namespace Binary.InHotel.Core.Entidades
         {
             // Localizations are matched by this entity's Id. No ordering is applied, so the list
             // order depends on the store.
-            var localizations = await ServiceLocator.GetServiceLocator().SynchronizationService.EventoLocalizations.Where(e => e.HotelEventoId == this.Id).ToListAsync();
-
-            return localizations;
+            return await ServiceLocator.GetServiceLocator().SynchronizationService.EventoLocalizations.Where(e => e.HotelEventoId == this.Id).ToListAsync();
         }
 
         /// <summary>

@@ -198,9 +198,7 @@ namespace Binary.InHotel.Core.Entidades
         {
             // Subelements are returned sorted by their own Orden. Equal Orden values keep the
             // store's order.
-            var subelementos = await ServiceLocator.GetServiceLocator().SynchronizationService.FichaSubelementos.Where(e => e.HotelFichaElementoId == this.Id).OrderBy(e => e.Orden).ToListAsync();
-
-            return subelementos;
+            return await ServiceLocator.GetServiceLocator().SynchronizationService.FichaSubelementos.Where(e => e.HotelFichaElementoId == this.Id).OrderBy(e => e.Orden).ToListAsync();
         }
 
         /// <summary>
@@ -236,9 +234,7 @@ namespace Binary.InHotel.Core.Entidades
         {
             // Unlike subelements, localizations are not ordered, so the order of languages depends
             // on the store.
-            var localizations = await ServiceLocator.GetServiceLocator().SynchronizationService.FichaElementoLocalizations.Where(e => e.HotelFichaElementoId == this.Id).ToListAsync();
-
-            return localizations;
+            return await ServiceLocator.GetServiceLocator().SynchronizationService.FichaElementoLocalizations.Where(e => e.HotelFichaElementoId == this.Id).ToListAsync();
         }
 
         /// <summary>

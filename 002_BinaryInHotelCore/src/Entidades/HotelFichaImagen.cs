@@ -172,10 +172,10 @@ namespace Binary.InHotel.Core.Entidades
         {
             // Ids are expected to be unique, so at most one record should match. If several match,
             // the first one the store returns is used.
-            var imagen = await ServiceLocator.GetServiceLocator().SynchronizationService.Imagenes.Where(e => e.Id == this.HotelImagenId).ToListAsync();
+            var imagenes = await ServiceLocator.GetServiceLocator().SynchronizationService.Imagenes.Where(e => e.Id == this.HotelImagenId).ToListAsync();
 
             // Returns null when no image has this Id.
-            return imagen.FirstOrDefault();
+            return imagenes.FirstOrDefault();
         }
 
         /// <summary>

@@ -47,7 +47,7 @@ namespace Binary.InHotel.Core.Entidades {
         /// Matches on this record's Id, so the Id must be set before the first read of
         /// Localizations.
         /// </summary>
-        async Task<IEnumerable<HotelFichaSubelementoLocalization>> TraerLocalizationsAsync() { var l = await ServiceLocator.GetServiceLocator().SynchronizationService.FichaSubelementoLocalizations.Where(e => e.HotelFichaSubelementoId == Id).ToListAsync(); return l; }
+        async Task<IEnumerable<HotelFichaSubelementoLocalization>> TraerLocalizationsAsync() { return await ServiceLocator.GetServiceLocator().SynchronizationService.FichaSubelementoLocalizations.Where(e => e.HotelFichaSubelementoId == Id).ToListAsync(); }
         void EstableceLocalizations(IEnumerable<HotelFichaSubelementoLocalization> localizations) { _localizations = localizations.ToList(); }
         #endregion
     }

@@ -50,14 +50,14 @@ namespace Binary.InHotel.Core.Entidades {
         /// </summary>
         void CargarLocalizations() { Task.Run(async () => { await CargarLocalizationsAsync(); }).Wait(); }
         async Task CargarLocalizationsAsync() { var l = await TraerLocalizationsAsync(); EstableceLocalizations(l); }
-        async Task<IEnumerable<HotelSeccionLocalization>> TraerLocalizationsAsync() { var l = await ServiceLocator.GetServiceLocator().SynchronizationService.SeccionLocalizations.Where(e => e.HotelSeccionId == Id).ToListAsync(); return l; }
+        async Task<IEnumerable<HotelSeccionLocalization>> TraerLocalizationsAsync() { return await ServiceLocator.GetServiceLocator().SynchronizationService.SeccionLocalizations.Where(e => e.HotelSeccionId == Id).ToListAsync(); }
         void EstableceLocalizations(IEnumerable<HotelSeccionLocalization> localizations) { _localizations = localizations.ToList(); }
         void CargarFichas() { Task.Run(async () => { await CargarFichasAsync(); }).Wait(); }
         async Task CargarFichasAsync() { var e = await TraerFichasAsync(); EstableceFichas(e); }
         /// <summary>
         /// Filters by this section's Id, so the Id must be set before Fichas is first read.
         /// </summary>
-        async Task<IEnumerable<HotelFicha>> TraerFichasAsync() { var fs = await ServiceLocator.GetServiceLocator().SynchronizationService.Fichas.Where(e => e.HotelSeccionId == Id).OrderBy(e=> e.Orden).ToListAsync(); return fs; }
+        async Task<IEnumerable<HotelFicha>> TraerFichasAsync() { return await ServiceLocator.GetServiceLocator().SynchronizationService.Fichas.Where(e => e.HotelSeccionId == Id).OrderBy(e=> e.Orden).ToListAsync(); }
         void EstableceFichas(IEnumerable<HotelFicha> fichas) { _fichas = fichas.ToList(); }
        
         #endregion

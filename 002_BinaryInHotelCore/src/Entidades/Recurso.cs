@@ -27,7 +27,7 @@ namespace Binary.InHotel.Core.Entidades {
 
         void CargarLocalizations() { Task.Run(async () => { await CargarLocalizationsAsync(); }).Wait(); }
         async Task CargarLocalizationsAsync() { var l = await TraerLocalizationsAsync(); EstableceLocalizations(l); }
-        async Task<IEnumerable<RecursoLocalization>> TraerLocalizationsAsync() { var l = await ServiceLocator.GetServiceLocator().SynchronizationService.RecursoLocalizations.Where(e => e.RecursoId == Id).ToListAsync(); return l; }
+        async Task<IEnumerable<RecursoLocalization>> TraerLocalizationsAsync() { return await ServiceLocator.GetServiceLocator().SynchronizationService.RecursoLocalizations.Where(e => e.RecursoId == Id).ToListAsync(); }
         /// <summary>
         /// Stored as an array, so Add or Remove on the returned collection throws.
         /// </summary>

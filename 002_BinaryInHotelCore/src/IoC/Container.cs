@@ -114,9 +114,7 @@ namespace Binary.InHotel.Core.IoC
                 throw new NotRegisteredException(string.Format("El tipo <{0}> no ha sido registrado.", typeToResolve));
             }
 
-            var instance = (T)this.registrationsDictionary[typeToResolve].GetInstance();
-
-            return instance;
+            return (T)this.registrationsDictionary[typeToResolve].GetInstance();
         }
     }
 

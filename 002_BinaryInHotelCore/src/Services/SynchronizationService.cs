@@ -347,7 +347,6 @@ namespace Binary.InHotel.Core.Services
             var configurationService = serviceLocator.ConfigurationService;
             var storageService = serviceLocator.FileSystemService;
 
-            var baseDirectory = storageService.GetCurrentDirectory();
             var fullPath = configurationService.ImagesPath;
 
             if (!storageService.DirectoryExists(fullPath))
