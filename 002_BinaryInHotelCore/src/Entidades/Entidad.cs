@@ -75,10 +75,6 @@ namespace Binary.InHotel.Core.Entidades
         Zonas = 8,
         Experiencias = 9,
         Contacto = 10,
-        // Names the app uses for the values above, and the social links entry.
-        Home = Inicio,
-        Informacion = Hotel,
-        Zona = Zonas,
         Social = 11
     }
 

@@ -437,19 +437,19 @@ namespace Binary.InHotel.UI.Droid.Clases.Datos
 
         /// <summary>
         /// Maps the UI section enum to the core one. Any value not listed, such as Localizacion or
-        /// Ajustes, falls back to Home.
+        /// Ajustes, falls back to Inicio.
         /// </summary>
         public static Core.Entidades.Secciones ObtenerTipoCategoria(Tipos.Secciones secc)
         {
-            var type = Core.Entidades.Secciones.Home;
+            var type = Core.Entidades.Secciones.Inicio;
 
             switch (secc)
             {
                 case Tipos.Secciones.Home:
-                    type = Core.Entidades.Secciones.Home;
+                    type = Core.Entidades.Secciones.Inicio;
                     break;
                 case Tipos.Secciones.Informacion:
-                    type = Core.Entidades.Secciones.Informacion;
+                    type = Core.Entidades.Secciones.Hotel;
                     break;
                 case Tipos.Secciones.Habitaciones:
                     type = Core.Entidades.Secciones.Habitaciones;
@@ -467,7 +467,7 @@ namespace Binary.InHotel.UI.Droid.Clases.Datos
                     type = Core.Entidades.Secciones.Actividades;
                     break;
                 case Tipos.Secciones.Zona:
-                    type = Core.Entidades.Secciones.Zona;
+                    type = Core.Entidades.Secciones.Zonas;
                     break;
                 case Tipos.Secciones.Contacto:
                     type = Core.Entidades.Secciones.Contacto;

@@ -35,7 +35,7 @@ namespace Binary.InHotel.UI.Droid.Clases.Datos
                 SeccionMenu inicio = new SeccionMenu();
                 inicio.Nombre = Idioma.GetResourceString(ctxt, Resource.String.seccion_home);
                 inicio.seccionTipo = Secciones.Home;
-                inicio.TipoIcono = Core.Entidades.Secciones.Home;
+                inicio.TipoIcono = Core.Entidades.Secciones.Inicio;
                 list.Add(inicio);
             }
 
@@ -47,7 +47,7 @@ namespace Binary.InHotel.UI.Droid.Clases.Datos
                 SeccionMenu info = new SeccionMenu();
                 info.Nombre = Idioma.GetResourceString(ctxt, Resource.String.seccion_quees);
                 info.seccionTipo = Secciones.Informacion;
-                info.TipoIcono = Core.Entidades.Secciones.Informacion;
+                info.TipoIcono = Core.Entidades.Secciones.Hotel;
                 list.Add(info);
             }
 
