@@ -19,7 +19,7 @@ namespace Binary.InHotel.UI.Droid.Clases
                 return global::Android.Graphics.Color.Transparent;
 
             long redBucket = 0, greenBucket = 0, blueBucket = 0, alphaBucket = 0;
-            bool hasAlphaBucket = bitmap.HasAlpha;
+            bool hasAlpha = bitmap.HasAlpha;
             // The buffer holds every pixel as an int. A 1000×1000 bitmap needs about 4 MB.
             int pixelCount = bitmap.Width * bitmap.Height;
             int[] pixels = new int[pixelCount];
@@ -36,13 +36,13 @@ namespace Binary.InHotel.UI.Droid.Clases
                     greenBucket += (color >> 8) & 0xFF; // Color.greed
                     blueBucket += (color & 0xFF); // Color.blue
 
-                    if (hasAlphaBucket)
+                    if (hasAlpha)
                         alphaBucket += (color >> 24) & 0xFF; // Color.alpha
                 }
 
             // Without an alpha channel the result is opaque (255).
             return global::Android.Graphics.Color.Argb(
-                hasAlphaBucket ? (int)(alphaBucket / pixelCount) : 255,
+                hasAlpha ? (int)(alphaBucket / pixelCount) : 255,
                 (int)(redBucket / pixelCount),
                 (int)(greenBucket / pixelCount),
                 (int)(blueBucket / pixelCount));

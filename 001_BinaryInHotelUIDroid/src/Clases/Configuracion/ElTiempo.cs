@@ -18,8 +18,7 @@ namespace Binary.InHotel.UI.Droid.Clases.Configuracion
         public static DateTime UltimaActualizazion()
         {
             ServiceLocator serviceLocator = ServiceLocatorHelper.TraerServiceLocator();
-            DateTime lastUpdated = serviceLocator.ConfigurationService.HoraUltimaSincronizacionMeteorologica;
-            return lastUpdated;
+            return serviceLocator.ConfigurationService.HoraUltimaSincronizacionMeteorologica;
         }
 
         public static bool EsNecesarioActualizar()

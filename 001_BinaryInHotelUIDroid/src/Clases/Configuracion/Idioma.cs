@@ -23,8 +23,7 @@ namespace Binary.InHotel.UI.Droid.Clases.Configuracion
         public static string IdiomaSeleccionado()
         {
             string idiomaDispositivo = Clases.Idiomas.IdiomaDispositivo();
-            string idioma = string.Empty;
-            idioma = ServiceLocatorHelper.TraerServiceLocator().ConfigurationService.IdiomaSeleccionado;
+            string idioma = ServiceLocatorHelper.TraerServiceLocator().ConfigurationService.IdiomaSeleccionado;
             // A blank or whitespace-only stored choice falls back to the device language, so
             // callers always get the device language until Guardar stores one.
             if (idioma.Trim().Length == 0) { idioma = idiomaDispositivo; }

@@ -118,26 +118,26 @@ namespace Binary.InHotel.UI.Droid.Clases.Datos
 
             public static string TwitterUrl()
             {
-                var FBUrl = "";
+                var twitterUrl = "";
 
                 var _hotel = InformacionHotel();
 
                 if (_hotel != null)
-                    FBUrl = _hotel.UrlTwitter ?? string.Empty;
+                    twitterUrl = _hotel.UrlTwitter ?? string.Empty;
 
-                return FBUrl;
+                return twitterUrl;
             }
 
             public static string TripAdvisorUrl()
             {
-                var FBUrl = "";
+                var tripAdvisorUrl = "";
 
                 var _hotel = InformacionHotel();
 
                 if (_hotel != null)
-                    FBUrl = _hotel.UrlTripAdvisor ?? string.Empty;
+                    tripAdvisorUrl = _hotel.UrlTripAdvisor ?? string.Empty;
 
-                return FBUrl;
+                return tripAdvisorUrl;
             }
 
             public static string WebUrl()
@@ -328,8 +328,7 @@ namespace Binary.InHotel.UI.Droid.Clases.Datos
         {
             public static List<Binary.InHotel.Core.Entidades.HotelExperiencia> Cargar()
             {
-                var exps = ServiceLocatorHelper.TraerServiceLocator().SynchronizationService.Queries.TraerExperiencias().ToList();                                
-                return exps;
+                return ServiceLocatorHelper.TraerServiceLocator().SynchronizationService.Queries.TraerExperiencias().ToList();
             }
 
             public static void Enviar(HotelExperiencia exp)
@@ -425,14 +424,12 @@ namespace Binary.InHotel.UI.Droid.Clases.Datos
 
             var queries = ServiceLocatorHelper.TraerServiceLocator().SynchronizationService.Queries;
             List<string> secciones = queries.TraerSecciones().Where(s => s.TipoIcono == categoria).Select(s => s.Id).ToList();
-            List<Ficha> fichas = queries.TraerFichas().Where(f => secciones.Contains(f.HotelSeccionId)).ToList();
-            return fichas;
+            return queries.TraerFichas().Where(f => secciones.Contains(f.HotelSeccionId)).ToList();
         }
 
         public static Ficha ObtenerFicha(string id)
         {
-            Ficha ficha = ServiceLocatorHelper.TraerServiceLocator().SynchronizationService.Queries.TraerFicha(id);
-            return ficha;
+            return ServiceLocatorHelper.TraerServiceLocator().SynchronizationService.Queries.TraerFicha(id);
         }
 
         /// <summary>
