@@ -118,13 +118,11 @@ namespace Binary.InHotel.UI.Droid.Fragments
                 var url = context.GetString(Resource.String.UriInHotelApps);
                 // The page opens in the shared fragment container and is added to the back stack,
                 // so Back returns to this screen.
-                Android.Support.V4.App.Fragment Youtube = null;
-
-                Youtube = new Social(RedesSociales.Web, url);
+                Android.Support.V4.App.Fragment fragment = new Social(RedesSociales.Web, url);
 
                 var ft = FragmentManager.BeginTransaction();
                 ft.SetCustomAnimations(Resource.Animation.abc_slide_in_bottom, Android.Resource.Animation.FadeOut);
-                ft.Replace(Resource.Id.content_frame, Youtube);
+                ft.Replace(Resource.Id.content_frame, fragment);
                 ft.AddToBackStack(null);
                 ft.Commit();
 

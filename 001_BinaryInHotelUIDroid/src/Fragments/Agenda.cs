@@ -371,12 +371,8 @@ namespace Binary.InHotel.UI.Droid.Fragments
 		{
 			string fechaHoy = hoy.ToShortDateString();
 			string fechadt = dt.ToShortDateString();
-			bool dtEsHoy = false;
 
-			if (fechaHoy == fechadt)
-				dtEsHoy = true;
-
-			return dtEsHoy;
+			return fechaHoy == fechadt;
 		}
 
 		void AgendaMoverSemana(Clases.Tipos.SwipeDirection swipe, DateTime dt)

@@ -100,33 +100,33 @@ namespace Binary.InHotel.UI.Droid.Fragments
 
         void CargarIdiomas()
         {
-            var CiudadNombreInicial = "Español";
+            var idiomaNombreInicial = "Español";
 
             Idiomas = Clases.Idiomas.Cargar(context);
             
             if (Idiomas != null)
             {
-                foreach (var Idioma in Idiomas)
+                foreach (var idioma in Idiomas)
                 {
-                    if (Idioma.Seleccionado)
+                    if (idioma.Seleccionado)
                     {
-                        CiudadNombreInicial = Idioma.Nombre;
+                        idiomaNombreInicial = idioma.Nombre;
                         // If more than one language is flagged as selected, the last one in the
                         // list wins.
-                        idIdiomaInicial = Idioma.Id;
+                        idIdiomaInicial = idioma.Id;
                     }
                 }
 
                 // The fallback to the first entry only runs when the chosen name is blank. It
                 // reads Idiomas[0], so an empty list throws here.
-                if (CiudadNombreInicial.Trim().Length == 0)
+                if (idiomaNombreInicial.Trim().Length == 0)
                 {
-                    CiudadNombreInicial = Idiomas[0].Nombre;
+                    idiomaNombreInicial = Idiomas[0].Nombre;
                     idIdiomaInicial = Idiomas[0].Id;
                 }
             }
 
-            txtIdiomaSeleccionado.Text = CiudadNombreInicial;
+            txtIdiomaSeleccionado.Text = idiomaNombreInicial;
         }
 
         void SeleccionarIdioma()
@@ -231,11 +231,11 @@ namespace Binary.InHotel.UI.Droid.Fragments
             }
 
             var msgInHotel = Idioma.GetResourceString(context, Resource.String.SincronizarInHotel);
-            var msgPluedeTardar = Idioma.GetResourceString(context, Resource.String.SincronizarPuedeTardar);
+            var msgPuedeTardar = Idioma.GetResourceString(context, Resource.String.SincronizarPuedeTardar);
             var pDialog = Android.App.ProgressDialog.Show(
                 context,
                 msgInHotel,
-                msgPluedeTardar,
+                msgPuedeTardar,
                 true
             );
 

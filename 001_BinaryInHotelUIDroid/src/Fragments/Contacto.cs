@@ -135,16 +135,15 @@ namespace Binary.InHotel.UI.Droid.Fragments
 			// The link is built from the text shown on screen, not from hotelInfo. Any HTML markup
 			// from CargarDatos is already gone at this point.
 			String sWeb = txtWeb.Text.Trim();
-			String sWeb2 = sWeb;
-			String htppx = "http://";
+			String url = sWeb;
+			String prefijoHttp = "http://";
 			
-			if (!sWeb.StartsWith(htppx) && !sWeb.StartsWith("https://"))
+			if (!sWeb.StartsWith(prefijoHttp) && !sWeb.StartsWith("https://"))
 			{
-				sWeb2 = htppx + sWeb;
+				url = prefijoHttp + sWeb;
 			}						
 			
-			Android.Support.V4.App.Fragment fragment = null;
-			fragment = new Social(RedesSociales.Web, sWeb2);
+			Android.Support.V4.App.Fragment fragment = new Social(RedesSociales.Web, url);
 			
 			var transaction = FragmentManager.BeginTransaction();
 			transaction.SetCustomAnimations (Resource.Animation.anim_fade_in,Android.Resource.Animation.FadeOut);

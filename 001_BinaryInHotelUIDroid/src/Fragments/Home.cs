@@ -82,7 +82,6 @@ namespace Binary.InHotel.UI.Droid.Fragments
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            base.OnCreateView(inflater, container, savedInstanceState);
             HasOptionsMenu = true;
             base.OnCreateView(inflater, container, savedInstanceState);
             // Every view below is looked up in this inflated tree. The context is taken from the
@@ -126,7 +125,7 @@ namespace Binary.InHotel.UI.Droid.Fragments
             elstView.GroupClick += elstView_GroupClick;
             elstView.ChildClick += elstView_ChildClick;
 
-            // ConfigurarActionBar casts Activity, so it runs here, while the fragment is attached
+            // ConfigurarActionBar uses Activity, so it runs here, while the fragment is attached
             // to an activity.
             ConfigurarActionBar();
 
@@ -245,8 +244,7 @@ namespace Binary.InHotel.UI.Droid.Fragments
         {
             if (e.GroupPosition == 0)
             {
-                Fragment fragment = null;
-                fragment = new Seccion(seccionesHome[e.GroupPosition], 0);
+                Fragment fragment = new Seccion(seccionesHome[e.GroupPosition], 0);
                 IniciarFragment(fragment, e.GroupPosition);
                 return;
             }
@@ -289,7 +287,7 @@ namespace Binary.InHotel.UI.Droid.Fragments
 
         private void ConfigurarActionBar()
         {
-            var act = (Activity)Activity;
+            var act = Activity;
             act.ActionBar.Title = "";
             act.ActionBar.SetIcon(Resource.Drawable.ic_launcher);
         }
@@ -394,7 +392,7 @@ namespace Binary.InHotel.UI.Droid.Fragments
                 accesoWeatherForecast = true;
                 if (weather != null)
                 {
-                    if ((null != weather.Main))
+                    if (null != weather.Main)
                     {
                         // This assumes WeatherObjects has at least one entry whenever Main is
                         // present.
@@ -567,17 +565,17 @@ namespace Binary.InHotel.UI.Droid.Fragments
         private void rLayoutAgenda_Click(object sender, EventArgs e)
         {
             var dateAux = DateTime.Now;
-            var idAgenda = -1;
+            var posicionEvento = -1;
             if (proximoEvento != null)
             {
                 dateAux = proximoEvento.FechaHora;
-                idAgenda = DataBase.Agenda.EventoPosicionDia(context, proximoEvento);
+                posicionEvento = DataBase.Agenda.EventoPosicionDia(context, proximoEvento);
             }
 
             try
             {
                 Android.Support.V4.App.Fragment fragment = new Agenda(supportFragmentManager, dateAux,
-                    IncioOrigen.Home, idAgenda);
+                    IncioOrigen.Home, posicionEvento);
                 if (fragment != null)
                     supportFragmentManager.BeginTransaction()
                         .SetCustomAnimations(Android.Resource.Animation.FadeIn,

@@ -30,7 +30,7 @@ namespace Binary.InHotel.UI.Droid.Fragments
     public class Seccion : Android.Support.V4.App.Fragment
     {
         /*Constructores*/
-        public Seccion(SeccionMenu secc, string idSubsec, int idImagen)
+        public Seccion(SeccionMenu secc, string idSubsec, int idFicha)
         {
             // RetainInstance keeps this fragment object across configuration changes, so the
             // constructor arguments and the selected gallery image survive a rotation without a
@@ -41,7 +41,7 @@ namespace Binary.InHotel.UI.Droid.Fragments
             tipoSeccion = secc.seccionTipo;
             
             idSubseccion = idSubsec;
-            idFicha = idImagen;
+            this.idFicha = idFicha;
         }
 
         public Seccion(SeccionMenu secc, int idFicha)
@@ -225,8 +225,8 @@ namespace Binary.InHotel.UI.Droid.Fragments
                 }
             }
 
-            txtSeccionTitulo.TextFormatted = (Html.FromHtml(titulo));
-            txtSeccionDescripcion.TextFormatted = (Html.FromHtml(descr));
+            txtSeccionTitulo.TextFormatted = Html.FromHtml(titulo);
+            txtSeccionDescripcion.TextFormatted = Html.FromHtml(descr);
             // The trim removes surrounding whitespace and line breaks; the formatted HTML text is
             // cut to the trimmed part, so markup spans in the description are kept.
             string texto = txtSeccionDescripcion.Text;
@@ -493,8 +493,8 @@ namespace Binary.InHotel.UI.Droid.Fragments
             // No null check follows, so an unknown idSubseccion fails when Nombre is read.
             ficha = DataBase.ObtenerFicha(idSubseccion);
 
-            txtSeccionTitulo.TextFormatted = (Html.FromHtml(ficha.Nombre));
-            txtSeccionDescripcion.TextFormatted = (Html.FromHtml(ficha.Descripcion ?? string.Empty));
+            txtSeccionTitulo.TextFormatted = Html.FromHtml(ficha.Nombre);
+            txtSeccionDescripcion.TextFormatted = Html.FromHtml(ficha.Descripcion ?? string.Empty);
         }
 
         public void CargarFichaElementos()
@@ -580,12 +580,12 @@ namespace Binary.InHotel.UI.Droid.Fragments
     public class Social : Android.Support.V4.App.Fragment
     {
         /*Constructores*/
-        public Social(RedesSociales redS, string u)
+        public Social(RedesSociales redSocial, string url)
         {
-            redSocial = redS;
+            this.redSocial = redSocial;
             RetainInstance = true;
-            // u must not be null, since CargarContenido calls Trim on it.
-            url = u;
+            // url must not be null, since CargarContenido calls Trim on it.
+            this.url = url;
         }
 
         /*Eventos*/
