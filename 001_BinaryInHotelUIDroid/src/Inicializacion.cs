@@ -75,9 +75,9 @@ namespace Binary.InHotel.UI.Droid
                 string titulo = Idioma.GetResourceString(this, Resource.String.Error);
                 // If the exception wraps another, the inner exception's message is shown, since it
                 // is usually the more specific one.
-                var mensaje = ex.InnerException ?? ex;
+                var excepcion = ex.InnerException ?? ex;
                 var mensajeError = new Clases.Sistema.MessageBox(true);
-                mensajeError.Show(this, mensaje.Message, titulo);
+                mensajeError.Show(this, excepcion.Message, titulo);
             }
         }
     }

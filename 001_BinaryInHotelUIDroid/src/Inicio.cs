@@ -58,20 +58,20 @@ namespace Binary.InHotel.UI.Droid
                     // When a notification launches the app, its message id is cached under the
                     // same key and passed to MainActivity. On the first-use path it is not
                     // forwarded.
-                    string stringExtra = this.Intent.GetStringExtra("NotificacionMensajeId");
-                    if (!string.IsNullOrWhiteSpace(stringExtra))
+                    string idNotificacion = this.Intent.GetStringExtra("NotificacionMensajeId");
+                    if (!string.IsNullOrWhiteSpace(idNotificacion))
                     {
-                        serviceLocator.CacheService.Reemplazar(stringExtra, "NotificacionMensajeId");
-                        intent.PutExtra("notificacion", stringExtra);
+                        serviceLocator.CacheService.Reemplazar(idNotificacion, Services.Notification.Constants.NotificacionCacheId);
+                        intent.PutExtra("notificacion", idNotificacion);
                     }
                     StartActivity(intent);
                 }
             }
             catch (Exception ex)
             {
-                var mensaje = ex.InnerException ?? ex;
+                var excepcion = ex.InnerException ?? ex;
                 var mensajeError = new Clases.Sistema.MessageBox();
-                mensajeError.Show(this, mensaje.Message, GetString(Resource.String.Error));
+                mensajeError.Show(this, excepcion.Message, GetString(Resource.String.Error));
             }
         }
     }

@@ -162,6 +162,7 @@ namespace Android.Views
 
         public class LayoutParams : Java.Lang.Object
         {
+            public const int MatchParent = -1;
             public LayoutParams(int width, int height) { Width = width; Height = height; }
             public int Width { get; set; }
             public int Height { get; set; }

@@ -19,7 +19,6 @@ using Android.Content.PM;
 using Android.Content.Res;
 using Microsoft.WindowsAzure.MobileServices.Sync;
 using Microsoft.WindowsAzure.MobileServices.SQLiteStore;
-using System.Threading.Tasks;
 using Binary.InHotel.UI.Droid.Services.Notification;
 using Gcm.Client;
 

@@ -53,7 +53,7 @@ namespace Binary.InHotel.UI.Droid.Adapters
         /// The group count comes from the list passed in, so changes to that list show only after
         /// the adapter is notified.
         /// </summary>
-        public override int GroupCount { get {return (Enumerable.Count(eventos));} }
+        public override int GroupCount { get {return eventos.Count;} }
 
         public override Java.Lang.Object GetGroup(int groupPosition)
         {

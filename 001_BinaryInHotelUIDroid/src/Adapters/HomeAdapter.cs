@@ -46,7 +46,7 @@ namespace Binary.InHotel.UI.Droid.Adapters
             return groupPosition;
         }
 
-        public override int GroupCount { get { return (Enumerable.Count(secciones)); } }
+        public override int GroupCount { get { return secciones.Count; } }
 
         public override View GetGroupView(int groupPosition, bool isExpanded, View convertView, ViewGroup parent)
         {

@@ -46,7 +46,7 @@ namespace Binary.InHotel.UI.Droid.Adapters
                 // nothing; the error is only toasted.
                 if (thumbIds != null)
                 {
-                    thumbIdsCount = Enumerable.Count(thumbIds);
+                    thumbIdsCount = thumbIds.Length;
                 }
             }
             catch (System.Exception ex)
@@ -73,12 +73,11 @@ namespace Binary.InHotel.UI.Droid.Adapters
             imgView = new ImageView(context);
             try
             {
-                if (position >= 0 && position <= Enumerable.Count(thumbIds))
+                if (position >= 0 && position <= thumbIds.Length)
                 {
                     imgView.SetScaleType(ImageView.ScaleType.CenterCrop);
-                    // -1 is MATCH_PARENT, so each image fills the gallery cell and is cropped to
-                    // its center.
-                    imgView.LayoutParameters = new Gallery.LayoutParams(-1, -1);
+                    // Each image fills the gallery cell and is cropped to its center.
+                    imgView.LayoutParameters = new Gallery.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
                     imgView.SetImageDrawable(thumbIds[position]);
                 }
                 else

@@ -94,15 +94,12 @@ namespace Binary.InHotel.UI.Droid.Adapters
 
             if (sec.seccionTipo == Clases.Tipos.Secciones.Social)
             {
-                // The array is replaced by the call below. Index 0 is the website, 1 Facebook, 2
-                // Twitter and 3 the TripAdvisor link, so the result needs at least four entries.
-                bool[] dispRedesSociales = new bool[3]; 
-                dispRedesSociales = DataBase.Hotel.RedesSocialesDisponibles();
+                bool[] dispRedesSociales = DataBase.Hotel.RedesSocialesDisponibles();
 
                 ibtnWebLink = view.FindViewById<ImageButton>(Resource.Id.ibtnWebLink);
                 ibtnWebLink.Visibility = ViewStates.Gone;
 
-                if (dispRedesSociales[0] == true)
+                if (dispRedesSociales[(int)RedesSociales.Web] == true)
                 {
                     ibtnWebLink.Visibility = ViewStates.Visible;
                     // Not focusable, so a tap on the button does not stop the group row from
@@ -120,7 +117,7 @@ namespace Binary.InHotel.UI.Droid.Adapters
                 ibtnFacebook = view.FindViewById<ImageButton>(Resource.Id.ibtnFacebook);
                 ibtnFacebook.Visibility = ViewStates.Gone;
 
-                if (dispRedesSociales[1] == true)
+                if (dispRedesSociales[(int)RedesSociales.Facebook] == true)
                 {
                     ibtnFacebook.Visibility = ViewStates.Visible;
                     ibtnFacebook.Focusable = false;
@@ -133,7 +130,7 @@ namespace Binary.InHotel.UI.Droid.Adapters
 
                 ibtnTwitter = view.FindViewById<ImageButton>(Resource.Id.ibtnTwitter);
                 ibtnTwitter.Visibility = ViewStates.Gone;
-                if (dispRedesSociales[2] == true)
+                if (dispRedesSociales[(int)RedesSociales.Twitter] == true)
                 {
                     ibtnTwitter.Visibility = ViewStates.Visible;
                     ibtnTwitter.Focusable = false;
@@ -146,7 +143,7 @@ namespace Binary.InHotel.UI.Droid.Adapters
 
                 ibtnTripAdivsor = view.FindViewById<ImageButton>(Resource.Id.ibtnTripAdvisor);
                 ibtnTripAdivsor.Visibility = ViewStates.Gone;
-                if (dispRedesSociales[3] == true)
+                if (dispRedesSociales[(int)RedesSociales.TripAdvisor] == true)
                 {
                     ibtnTripAdivsor.Visibility = ViewStates.Visible;
                     ibtnTripAdivsor.Focusable = false;

@@ -56,8 +56,6 @@ namespace Binary.InHotel.UI.Droid.Adapters
         /// </summary>
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
-            NotificationMessage not = this.notificaciones[position];
-
             View view = convertView;
 
             if (view == null)
@@ -78,7 +76,7 @@ namespace Binary.InHotel.UI.Droid.Adapters
         
         private void MapearControles(int position)
         {
-            NotificationMessage not = this.notificaciones[position];
+            NotificationMessage notificacion = this.notificaciones[position];
 
             #region COLOR_FILAS_ALTERNOS
             
@@ -90,7 +88,7 @@ namespace Binary.InHotel.UI.Droid.Adapters
             }
             #endregion
 
-            if (not.Readed)
+            if (notificacion.Readed)
             {
                 this.txtNotificacionFechaHora.SetTypeface(null, TypefaceStyle.Italic);
                 this.txtNotificacionTexto.SetTypeface(null, TypefaceStyle.Normal);
@@ -100,9 +98,8 @@ namespace Binary.InHotel.UI.Droid.Adapters
                 this.txtNotificacionTexto.SetTypeface(null, TypefaceStyle.Bold);
             }
 
-            // ToString never returns null here, so the fallback never applies.
-            this.txtNotificacionFechaHora.Text = not.ReceptionDate.ToString() ?? string.Empty;
-            this.txtNotificacionTexto.Text = not.Message ?? string.Empty;
+            this.txtNotificacionFechaHora.Text = notificacion.ReceptionDate.ToString();
+            this.txtNotificacionTexto.Text = notificacion.Message ?? string.Empty;
 
         }
     }

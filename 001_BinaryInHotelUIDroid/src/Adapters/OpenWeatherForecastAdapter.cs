@@ -106,12 +106,12 @@ namespace Binary.InHotel.UI.Droid.Adapters
                 sDiaSemana = fecha.ToShortDateString();
                 this.imgIcono.SetImageResource(WeatherIcon.GetIdResource(fCast.weather[0].icon));
                 //Asigno valores
-                unknown = fCast.weather[0].description.ToString();
+                string descripcion = fCast.weather[0].description.ToString();
                 // First throws on an empty description. The first letter is upper-cased, for
                 // example "light rain" becomes "Light rain".
-                char first = unknown.First();
+                char first = descripcion.First();
 
-                TituloDescripcion = first.ToString().ToUpper() + unknown.Substring(1);
+                TituloDescripcion = first.ToString().ToUpper() + descripcion.Substring(1);
 
                 TemperaturaDia = String.Format(formato, fCast.temp.day);
                 TemperaturaNoche = String.Format(formato, fCast.temp.night);

@@ -17,7 +17,6 @@ namespace Binary.InHotel.UI.Droid.Services.Notification
     public class BroadcastReceiver : GcmBroadcastReceiverBase<PushHandlerService>
     {
         public const string Tag = "BroadcastReceiver-GCM";
-        // Keep in step with the sender ID passed to the PushHandlerService base constructor.
-        public static string[] SenderIds = { "YOUR_GCM_SENDER_ID" };
+        public static string[] SenderIds = { Constants.SenderID };
     }
 }

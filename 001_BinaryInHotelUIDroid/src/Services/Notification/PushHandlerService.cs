@@ -13,7 +13,7 @@ namespace Binary.InHotel.UI.Droid.Services.Notification
     {
 
         public static string RegistrationID { get; private set; }
-        public PushHandlerService() : base("YOUR_GCM_SENDER_ID")
+        public PushHandlerService() : base(Constants.SenderID)
         {
             Log.Info(BroadcastReceiver.Tag, "PushHandlerService() constructor");
         }
@@ -99,7 +99,7 @@ namespace Binary.InHotel.UI.Droid.Services.Notification
         /// must be set when this is called.
         /// </summary>
         protected void DialogNotify(string title, string message) {
-            var activity = (Android.App.Activity)Activities.MainActivity.CurrentActivity;
+            var activity = Activities.MainActivity.CurrentActivity;
             activity.RunOnUiThread(
                 () => {
                     AlertDialog.Builder altbuilder = new AlertDialog.Builder(Activities.MainActivity.CurrentActivity);
